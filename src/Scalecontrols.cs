@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Scalecontrols : MonoBehaviour
+{
+		// Use this for initialization
+		void Start ()
+		{
+
+				foreach (Transform child in GameObject.Find("Controls").transform) {
+					float zval = child.GetComponent<GUITexture>().pixelInset.width;
+					float yval = child.GetComponent<GUITexture>().pixelInset.height;
+					Guitexscale.buttoncalculations(zval, yval,1280,720);
+					child.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+				}
+		}
+
+}
