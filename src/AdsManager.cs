@@ -85,12 +85,12 @@ public class AdsManager : MonoBehaviour
 	{
 		if(PlayGameServices.isSignedIn())
 		{
-			GameConfigs2015.ShowAchievementsOnSignIn=false;
+			gameConfigs.ShowAchievementsOnSignIn=false;
 			PlayGameServices.signOut();	
 		}
 		else
 		{
-			GameConfigs2015.ShowAchievementsOnSignIn=false;
+			gameConfigs.ShowAchievementsOnSignIn=false;
 			PlayGameServices.authenticate();
 		}
 	}
@@ -99,13 +99,13 @@ public class AdsManager : MonoBehaviour
 	{
 		if(PlayGameServices.isSignedIn())
 		{
-			GameConfigs2015.ShowAchievementsOnSignIn=false;
+			gameConfigs.ShowAchievementsOnSignIn=false;
 			PlayGameServices.showAchievements();
 			
 		}
 		else
 		{
-			GameConfigs2015.ShowAchievementsOnSignIn=true;
+			gameConfigs.ShowAchievementsOnSignIn=true;
 			PlayGameServices.authenticate();		
 		}
 	}
@@ -113,12 +113,12 @@ public class AdsManager : MonoBehaviour
 	{
 		if(PlayGameServices.isSignedIn())
 		{
-			GameConfigs2015.ShowLeaderBoardsOnSignIn=false;
+			gameConfigs.ShowLeaderBoardsOnSignIn=false;
             PlayGameServices.showLeaderboard (GSConfig.LeaderBoardID);
 		}
 		else
 		{
-			GameConfigs2015.ShowLeaderBoardsOnSignIn=true;
+			gameConfigs.ShowLeaderBoardsOnSignIn=true;
 			PlayGameServices.authenticate();
 		}
 	}

@@ -10,12 +10,12 @@ public class BtnAct_AdsRelated : MonoBehaviour
     public void Call_Authenticate() {
         if (Prime31.PlayGameServices.isSignedIn())
         {
-            GameConfigs2015.ShowAchievementsOnSignIn = false;
+            gameConfigs.ShowAchievementsOnSignIn = false;
             Prime31.PlayGameServices.signOut();
         }
         else
         {
-            GameConfigs2015.ShowAchievementsOnSignIn = true;
+            gameConfigs.ShowAchievementsOnSignIn = true;
             Prime31.PlayGameServices.authenticate();
         }   
 	}
@@ -25,7 +25,7 @@ public class BtnAct_AdsRelated : MonoBehaviour
 	}
 
     public void Call_MoreGames() {
-        GameConfigs2015.moreGames();
+        gameConfigs.moreGames();
         print("MG Here");
 	}
 

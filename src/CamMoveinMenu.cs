@@ -14,17 +14,17 @@ public class CamMoveinMenu : MonoBehaviour {
 		print(gameObject.name+"jhkjkjkj"+posns[0].gameObject.transform.position);
 		// The three one-second tweens start at delays 0, 1 and 2, so each begins as the last ends.
 		// posns needs at least three entries.
-		iTween.MoveTo(gameObject,iTween.Hash(transform.position,posns[0].gameObject.transform.position,"time",1
+		iTween.MoveTo(gameObject,iTween.Hash("position",posns[0].gameObject.transform.position,"time",1
 
 		                                     ,"islocal",true
 		                                     ));
-		iTween.MoveTo(gameObject,iTween.Hash(transform.position,posns[1].gameObject.transform.position,"time",1
+		iTween.MoveTo(gameObject,iTween.Hash("position",posns[1].gameObject.transform.position,"time",1
 		                                      ,"delay",1
 		                                     ,"islocal",true
 		                                     
 		                                     ));
 
-		iTween.MoveTo(gameObject,iTween.Hash(transform.position,posns[2].gameObject.transform.position,"time",1
+		iTween.MoveTo(gameObject,iTween.Hash("position",posns[2].gameObject.transform.position,"time",1
 		                                     ,"delay",2
 		                                     ,"islocal",true
 		                                     ));

@@ -72,6 +72,7 @@ public class GameController : MonoBehaviour
 		levelFailEvent += new LevelFail (levelFailed);
 		levelCompleteEvent += new LevelComplete (levelCompleted);
 		isLevelCompleted=false;
+		isLevelfailed_kk=false;
 		ExitPageImage.isLevelCompleted = false;
 		ExitPageImage.isLevelFailed=false;
 

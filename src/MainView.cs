@@ -90,13 +90,13 @@ public class MainView : MonoBehaviour {
 		windowobj = GameObject.Find("Window");//the window is the game window to which we are placing the objects
 		
 		//to switch the buttons between test and edit modes
-		Invoke("switchButtons", 1f);//We are using invoke method here to make the set active method is called after all the methods run in Start get finished 
+		Invoke("switchButtons", 3.6f);//We are using invoke method here to make the set active method is called after all the methods run in Start and stopcamera get finished 
 	}
 	
 	void switchButtons()
 	{
-		// Runs one second after Start, so the state set by Start, LevelParser and the 3.5 second
-		// stopcamera timer decides which buttons show.
+		// Runs just after the 3.5 second stopcamera timer, so the state set by Start, LevelParser and
+		// stopcamera decides which buttons show.
 		if (Inventory.IsTestingModeEnabled == false && nowinTestMode == false && Editortarget.ispaused == false) {
 			testSceneBtn.SetActive (true);
 			editSceneBtn.SetActive (false);

@@ -37,14 +37,14 @@ public class Menu_BikeMaster : MonoBehaviour
         Invoke("checkAuthentication", 1.5f);
         changeSignInSkin();
         // The handlers are added on every Start and never removed, so a reloaded scene adds
-        // another pair of handlers.
+        // another pair of handlers; those of a menu already gone do nothing.
         GPGManager.userSignedOutEvent += () => changeSignInSkin();
         GPGManager.authenticationSucceededEvent += changeSignInSkin;
     }
 
     void checkAuthentication()
     {
-        if (!PlayGameServices.isSignedIn() && PlayerPrefManager.getIntVal(PlayerPrefManager.authenticationAsked) == 0)
+        if (!PlayGameServices.isSignedIn() && PlayerPrefManager.getIntVal(PlayerPrefManager.authenticationAsked, 0) == 0)
         {
             PlayGameServices.authenticate();
             isAuthenticated = true;
@@ -138,16 +138,17 @@ public class Menu_BikeMaster : MonoBehaviour
 
     public void showAchivs()
     {
-         GSConfig.ShowAchievements();
+         AdsManager.mee.ShowAchievements();
     }
 
     public void showLBs()
     {
-        GSConfig.ShowLeaderBoard();
+        AdsManager.mee.ShowLeaderBoard();
     }
 
     void changeSignInSkin(string obj = "")
     {
+        if (!signInBtn) return;
         if (PlayGameServices.isSignedIn())
         {
             // gSignSkins needs at least two sprites: index 1 is signed in, index 0 is signed out.

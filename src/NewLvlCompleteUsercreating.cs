@@ -158,6 +158,7 @@ public class NewLvlCompleteUsercreating : MonoBehaviour {
 
 	void Update () {
 		if (Input.GetMouseButtonDown (0) && nowclick == true && !publishit	) {
+			clickcontrol (Input.mousePosition);
 		}
 	}
 

@@ -18,9 +18,9 @@ public class RCollisionTester : MonoBehaviour
     bool collided;
     void OnCollisionEnter2D(Collision2D col)
     {
-        // collided is never set to true, so every later hit repeats the conversion.
         if (collided)
             return;
+        collided = true;
 
 
         // Rider conversion runs before the body freeze, the reverse of the order Exploid uses.
@@ -40,7 +40,8 @@ public class RCollisionTester : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D col)
     {
-		if (col.transform.name == "waterTrigger") {
+		if (col.transform.name == "waterTrigger" && !collided) {
+			collided = true;
 
 			RBike.obj.ConvertAnimToPhyChar ();
 			RBike.obj.ConvertBodyTo3D ();

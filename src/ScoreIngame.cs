@@ -21,7 +21,7 @@ public class ScoreIngame : MonoBehaviour {
 	void Start()
 	{
 		obj = this;
-		startTime = 0;
+		startTime = Time.time;
 		timeshow = string.Empty;
 		Distshow = string.Empty;
 		gametimestart = true;

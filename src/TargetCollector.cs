@@ -29,6 +29,8 @@ public class TargetCollector : MonoBehaviour {
 		if(col.transform.name=="coincollision")
 		{
 			move=1;
+			GameController.coinscore_kk++;
+			ScoreIngame.obj.scaleScoreObj();
 			GameObject gob = Instantiate(Resources.Load("img")) as GameObject; //instantiates
 			cam = GameObject.Find("UICamera(Controls)(Clone)").GetComponent<Camera>();
 			gob.layer = LayerMask.NameToLayer("UI");

@@ -18,10 +18,10 @@ public class showphotos : MonoBehaviour {
 	{
 			Textures[0] = new Texture2D(Screen.width, Screen.height);
 			// LoadImage resizes the texture to the stored PNG's size.
-			Textures[0].LoadImage(capture.Photosarray[0]);
+			Textures[0].LoadImage(capture.Photosarray[1]);
 
 
-			Spr1 = Sprite.Create(Textures[1], new Rect(0, 0, Screen.width / 2, Screen.height/2), new Vector2(0, 0));
+			Spr1 = Sprite.Create(Textures[0], new Rect(0, 0, Screen.width / 2, Screen.height/2), new Vector2(0, 0));
 			Image[0].overrideSprite = Spr1;
 			
 			// Clearing here lets the next run capture again.

@@ -5,7 +5,7 @@ using UnityEngine;
 /// unlocks the item. Each unlock state is a nine-character string of '1'/'0' in PlayerPrefs, one
 /// per item.
 /// </summary>
-public class Menu_OLD : MonoBehaviour {
+public class Menu : MonoBehaviour {
 	/// <summary>
 	/// Index 0 is unused, because item numbers start at 1 and are looked up as i+1. Item 1 is never
 	/// sold, since the Buy check needs checkstatusnumber above 1.
