@@ -70,7 +70,7 @@ namespace UnityEngine
 	}
 	public sealed class MeshRenderer : Renderer { }
 	public sealed class SkinnedMeshRenderer : Renderer { }
-	public sealed class SpriteRenderer : Renderer { public Sprite sprite; }
+	public sealed class SpriteRenderer : Renderer { }
 
 	public class Texture : Object
 	{
@@ -146,7 +146,6 @@ namespace UnityEngine
 	{
 		public string current;
 		public void CrossFade(string animation) { current = animation; }
-		public void Play(string animation) { current = animation; }
 	}
 
 	public sealed class Font : Object { }

@@ -106,17 +106,12 @@ namespace UnityEngine
 		// ---- coroutines ----
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			var co = new Coroutine { owner = owner, method = routine?.GetType().Name };
+			var co = new Coroutine { owner = owner };
 			if (routine == null || !owner.gameObject.activeInHierarchy) { co.done = true; return co; }
 			co.stack.Push(routine);
 			Step(co);
 			if (!co.done) coroutines.Add(co);
 			return co;
-		}
-		internal static void StopCoroutines(MonoBehaviour owner, string method)
-		{
-			foreach (Coroutine c in coroutines.Where(c => c.owner == (object)owner && (method == null || c.method.Contains("<" + method + ">"))).ToArray())
-			{ c.done = true; coroutines.Remove(c); }
 		}
 		static void Step(Coroutine co)
 		{

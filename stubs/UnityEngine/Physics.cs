@@ -25,8 +25,7 @@ namespace UnityEngine
 		public void AddTorque(float torque) { if (!isKinematic) angularVelocity += torque / mass * Time.fixedDeltaTime; }
 	}
 
-	public sealed class JointMotor2D { }
-	public sealed class WheelJoint2D : Component { public Rigidbody2D connectedBody; }
+	public sealed class WheelJoint2D : Component { }
 
 	public abstract class Collider : Component
 	{

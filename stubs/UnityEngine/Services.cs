@@ -19,12 +19,10 @@ namespace UnityEngine
 	}
 
 	public enum KeyCode { None, Space, Escape }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch
 	{
 		public Vector2 position;
 		public Vector2 deltaPosition;
-		public TouchPhase phase;
 	}
 
 	public static class Input
@@ -45,7 +43,7 @@ namespace UnityEngine
 		public static Touch GetTouch(int index)
 		{
 			if (index >= touchCount) throw new ArgumentException("Index out of bounds.");
-			return new Touch { position = point, deltaPosition = point - last, phase = down ? TouchPhase.Began : TouchPhase.Stationary };
+			return new Touch { position = point, deltaPosition = point - last };
 		}
 
 		internal static void Press(Vector2 p) { down = true; held = true; point = last = p; }
