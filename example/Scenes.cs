@@ -20,7 +20,7 @@ public sealed class AssetsAttribute : Attribute { }
 public static partial class Scenes
 {
 	/// <summary>The level server the scenes point LevelParser at (the example starts it; tests start their own).</summary>
-	public static string ServerUrl = "http://127.0.0.1:8765/";
+	public static string ServerUrl;
 	public static int ServerPort = 8765;
 
 	public static void RegisterAll()

@@ -12,7 +12,7 @@ using UnityEngine;
 /// </summary>
 public class LevelParser : MonoBehaviour {
 	public static LevelParser mee;
-	public string serverUrl = "http://127.0.0.1:8765/";
+	public string serverUrl = "http://localhost:8765/";
 	/// <summary>The level that the next scene loads.</summary>
 	public static string currentLevel = string.Empty;
 

@@ -163,7 +163,7 @@ public class EditorTests : Game
 		Assert.False(PlayerPrefs.HasKey("createulevels"));
 
 		Host.Tap("selectcheck");
-		LevelParser.mee.serverUrl = "http://127.0.0.1:1/";
+		LevelParser.mee.serverUrl = "http://localhost:1/";
 		Host.Tap("Fba_lvl");
 		string level = PlayerPrefs.GetString("createulevels");
 		Assert.StartsWith("local", level);
