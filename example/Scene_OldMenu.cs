@@ -73,7 +73,7 @@ public static partial class Scenes
 		MenuPanel("Userlevels", 1.5f, p =>
 		{
 			Gui("uselvlpopupclose", p, 0.92f, 0.7f, 60, 60);
-			Gui("Download", p, 0.02f, 0.2f, 150, 60);
+			Gui("Download", p, 0.82f, 0.02f, 150, 60); // clear of the list rows (x < 0.79) and the downloaded tiles (y 0.15)
 			Gui("create", p, 0.02f, 0.02f, 150, 60);
 			Gui("popupBgBottom", p, 0.15f, 0.11f, 100, 40);
 			Gui("popupDown", p, 0.15f, 0.02f, 60, 40);

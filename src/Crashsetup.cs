@@ -24,6 +24,7 @@ public class Crashsetup : MonoBehaviour {
 	{
 
 		mee = this;
+		tireCamSwitch.savedPoint = false; // each player level starts with no saved point
 		if(LevelParser.mee)
 		{
 			RenderSettings.skybox = skybox[Menu.skyboxnumber];

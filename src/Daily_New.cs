@@ -14,14 +14,12 @@ public class Daily_New : MonoBehaviour
 	void CheckAvailability ()
 	{
 		Debug.Log ("---  " + PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, string.Empty));
-		// No stored time means the challenge is open.
+		// No stored time, or a stored time that has passed, means the challenge is open.
 		if (PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, string.Empty) == string.Empty) {
 			DailyChallengeTimer.DailyChallangeActive = true;
 		} else {
 			DateTime dailyTime = DateTime.Parse (PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, string.Empty));
-			// Open only when the stored time falls exactly at midnight; otherwise closed and the
-			// countdown is shown.
-			if (dailyTime.Hour <= 0 && dailyTime.Minute <= 0) {
+			if (dailyTime <= DateTime.Now) {
 
 				DailyChallengeTimer.DailyChallangeActive = true;
 			} else {
@@ -33,24 +31,22 @@ public class Daily_New : MonoBehaviour
 
 	public void ValidateDailyTime ()
 	{
-		string defVal = string.Empty;
+		string defVal = PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, string.Empty);
 
-		if (!PlayerPrefManager.hasKey (PlayerPrefManager.dailyCTime)) {
-
-			// The first call stores now plus one day; later calls reuse that stored time.
-			PlayerPrefManager.setStrVal (PlayerPrefManager.dailyCTime, DateTime.Now.AddDays(1).ToString());
-			defVal = PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, string.Empty);
-		} else {
-				defVal = PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, string.Empty);
-		}
+		// No stored time, or one that has passed, stores now plus one day; else the stored time stays.
 		// ToString and Parse both use the current culture, so the stored string must be read back
 		// under the same one.
+		if (defVal == string.Empty || DateTime.Parse (defVal) <= DateTime.Now) {
+
+			PlayerPrefManager.setStrVal (PlayerPrefManager.dailyCTime, DateTime.Now.AddDays(1).ToString());
+			defVal = PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, string.Empty);
+		}
 		DateTime dailyTime = DateTime.Parse (defVal);
 
 
 		remainingTime = dailyTime - DateTime.Now;
 		Debug.Log (" defVal" + remainingTime);
-		// Unpadded and without days, e.g. 5:3:9; negative once the stored time has passed.
+		// Unpadded and without days, e.g. 5:3:9; the stored time is never in the past here.
 		timeTxt.text = "" + remainingTime.Hours + ":" + remainingTime.Minutes + ":" + remainingTime.Seconds;
 
 	}

@@ -47,6 +47,7 @@ public class MainView : MonoBehaviour {
 	}
 	
 	void Start () {
+		triggercheck.savepos = Vector3.zero; // a new editor session starts with no checkpoint
 		if (NewLvlCompleteUsercreating.prevScene == "createdlevel" || NewLvlCompleteUsercreating.prevScene == "NormalLevelCompleted") {
 			
 			BodyTriggerCs.EditorlevelComplete = false;

@@ -24,9 +24,15 @@ public class Menu_Vallavex : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find (panel), iTween.Hash ("x", up ? 0f : 1.5f, "time", 0.5f, "easetype", "easeInExpo"));
 	}
 
-	public static void MenuUp () { slide ("MainMenu", true); }
-	public static void levelSelectionDown () { slide ("LevelSelection", false); }
-	public static void upgradePageUp () { slide ("UpgradePage", true); }
+	public static void MenuUp () {
+		slide ("MainMenu", true);
+	}
+	public static void levelSelectionDown () {
+		slide ("LevelSelection", false);
+	}
+	public static void upgradePageUp () {
+		slide ("UpgradePage", true);
+	}
 	public static void userlvlUp () {
 		InUserlvlActive = true;
 		slide ("MainMenu", false);
@@ -44,5 +50,7 @@ public class Menu_Vallavex : MonoBehaviour {
 		downloadlvlactive = false;
 		slide ("Downloadlevels", false);
 	}
-	public static void CreatelvlUp () { slide ("Createlevels", true); }
+	public static void CreatelvlUp () {
+		slide ("Createlevels", true);
+	}
 }

@@ -57,7 +57,9 @@ public class ThemesList : MonoBehaviour {
 		// Runs after one second. Every item needs a ThemeObject, and ThemeSkins needs at least
 		// four sprites.
 		Invoke("AssignTextures", 1.0f);
-		ChangeThemeTo(0);
+		// A saved level opened with Edit shows its own theme; a new level starts on the first one.
+		CurrentTheme = prevCreated.lvledit ? PlayerPrefs.GetInt (LevelParser.currentLevel + "skyboxnumber") : 0;
+		ChangeThemeTo(CurrentTheme);
 		InventoryList.isInventoryOpenEvent += new InventoryList.isInventoryOpen (HideThemesList);
 		MainView.IsTestingModeEvent += new MainView.TestingMode (TestingOpened);
 		MainView.IsEditorModeEvent += new MainView.EditorMode (EditorOpened);

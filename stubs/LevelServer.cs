@@ -1,4 +1,4 @@
-// Stand-in for the game's level server (not rebuilt): a small HTTP server on 127.0.0.1 that keeps published levels as files in a folder.
+// Stand-in for the game's level server (not rebuilt): a small HTTP server on localhost (this machine) that keeps published levels as files in a folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,7 +33,7 @@ public sealed class LevelServer
 		Directory.CreateDirectory(folder);
 	}
 
-	public string Url { get { return "http://127.0.0.1:" + port + "/"; } }
+	public string Url { get { return "http://localhost:" + port + "/"; } }
 
 	static int FreePort()
 	{

@@ -19,7 +19,6 @@ public class EditorTests : Game
 		MainView.nowinTestMode = Inventory.IsTestingModeEnabled = prevCreated.lvledit = false;
 		Finishblast.isfinished = Motorcycle_Controller.crash = BodyTriggerCs.EditorlevelComplete = false;
 		RTController.selectedObject = null;
-		triggercheck.savepos = Vector3.zero;
 		if (tutorialSeen) PlayerPrefs.SetInt("Tutorialshown", 1);
 		Load("LevelEditor", 3.7f);
 	}
@@ -117,9 +116,22 @@ public class EditorTests : Game
 		Host.Tap("Replaya_lvl");
 		Assert.False(MainView.nowinTestMode);
 		Assert.False(GuiOf("Fba_lvl").enabled);
-		FinishTestRun();
+		Host.Run(0.5f);
+		PlaceObject(33, 10, -12);
+		Host.Tap("TestBtn");
+		Place(Bike, 10, -12);
+		Host.Run(0.1f);
+		Place(Bike, 40, 0);
+		Host.Run(1.1f);
 		Host.Tap("craeteNewa_lvl");
 		Assert.Equal("Menu", Application.loadedLevelName);
+
+		// The checkpoint touched in that second run is not carried into the next editor session.
+		Load("LevelEditor", 3.7f);
+		Host.Tap("TestBtn");
+		Place(Bike, 0, Host.Get("Crash").transform.position.y);
+		Host.Run(1.2f);
+		Assert.Equal(Host.Get("Playerpos").transform.position, Host.Get(Bike).transform.position);
 	}
 
 	[Fact]
@@ -129,7 +141,7 @@ public class EditorTests : Game
 		PlayerPrefs.SetString("MYLVLdata", "3|SavePoint,10,-12,0;Ramp1,20,-15.5,0;");
 		PlayerPrefs.SetInt("MYLVLskyboxnumber", 3);
 		PlayerPrefs.SetString("MYLVLispublished", "true");
-		tireCamSwitch.savedPoint = Motorcycle_Controller.crash = Finishblast.isfinished = false;
+		Motorcycle_Controller.crash = Finishblast.isfinished = false;
 		Load("Menu");
 		Host.Tap("Userlevelsbtn");
 		Host.Run(2.1f);
@@ -146,15 +158,20 @@ public class EditorTests : Game
 		Host.Run(0.3f);
 		Assert.Equal(new Vector3(10, -12, 0), Host.Get(Bike).transform.position);
 		Place(Bike, 40, 0);
-		Host.Run(0.1f);
+		Host.Run(1.1f);
 		Assert.True(GuiOf("Replaya_lvl").enabled);
+
+		// The level started again begins with no saved point: a crash respawns the bike at its start.
+		Host.Tap("Replaya_lvl");
+		Host.Run(0.1f);
+		Place(Bike, 0, -45.5f);
+		Host.Run(0.3f);
+		Assert.Equal(Host.Get("Playerpos").transform.position, Host.Get(Bike).transform.position);
 	}
 
 	[Fact]
 	public void Publish_NeedsTheTermsTicked_AndAServerThatAnswers()
 	{
-		var toasts = new List<string>();
-		Application.logMessageReceived += (line, stack, type) => { if (line.StartsWith("Toast: ")) toasts.Add(line); };
 		OpenEditor();
 		FinishTestRun();
 		Host.Tap("selectcheck");
@@ -168,29 +185,37 @@ public class EditorTests : Game
 		string level = PlayerPrefs.GetString("createulevels");
 		Assert.StartsWith("local", level);
 		Assert.Equal(("false", ""), (PlayerPrefs.GetString(level + "ispublished"), TextOf("lvlcode")));
-		Assert.StartsWith("Toast: Level not published", toasts.Single());
+		Assert.StartsWith("Toast: Level not published", log.Single(line => line.StartsWith("Toast: ")));
 	}
 
 	[Fact]
 	public void LevelData_IsWrittenAsThemeAndObjects_AndLoadedBackForEditing()
 	{
+		// Publishes from the completion screen; the saved data under the shown code.
+		string Save()
+		{
+			Host.Get("NewlevelCompletesetup").GetComponent<NewLvlCompleteUsercreating>().enabled = true;
+			Host.Run(0.1f);
+			LevelParser.mee.saveToServer(false);
+			Host.Run(0.1f);
+			return PlayerPrefs.GetString(TextOf("lvlcode") + "data");
+		}
 		OpenEditor();
 		PlaceObject(19, 15, -8).transform.position = new Vector3(15.5f, -8, 0);
 		Host.Tap("ThemesBtn");
 		Host.Tap("ThemeTile1");
-		Host.Get("NewlevelCompletesetup").GetComponent<NewLvlCompleteUsercreating>().enabled = true;
-		Host.Run(0.1f);
-		LevelParser.mee.saveToServer(false);
-		Host.Run(0.1f);
-		string code = TextOf("lvlcode");
-		Assert.Equal("2|Ramp1,15.5,-8,0;", PlayerPrefs.GetString(code + "data"));
-		Assert.Equal("2|Ramp1,15.5,-8,0;", new WWW(Scenes.ServerUrl + "level?code=" + code).text);
+		Assert.Equal("2|Ramp1,15.5,-8,0;", Save());
 
 		MainView.allobjs.Clear();
 		Load("LevelEditor");
 		GameObject ramp = Host.Get("Ramp1");
 		Assert.Equal((new Vector3(15.5f, -8, 0), "Inventory"), (ramp.transform.position, ramp.tag));
 		Assert.Equal(new[] { ramp }, MainView.allobjs);
+		Assert.Equal(("Sky3", true), (RenderSettings.skybox.name, Host.Get("Theme3").activeSelf));
+
+		// A new level starts on the first theme and saves that one.
+		OpenEditor();
+		Assert.Equal("0|", Save());
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -10,6 +11,9 @@ public abstract class Game : IDisposable
 {
 	static LevelServer server;
 
+	/// <summary>Every line the game logs during the test.</summary>
+	protected readonly List<string> log = new List<string>();
+
 	protected Game()
 	{
 		if (server == null)
@@ -20,7 +24,10 @@ public abstract class Game : IDisposable
 		Host.Reset();
 		Scenes.ServerUrl = server.Url;
 		Scenes.RegisterAll();
+		Application.logMessageReceived += Logged;
 	}
+
+	void Logged(string line, string stack, LogType type) { log.Add(line); }
 
 	/// <summary>Loads a scene and runs its first frames.</summary>
 	protected static void Load(string scene, float seconds = 0.1f)
@@ -31,5 +38,5 @@ public abstract class Game : IDisposable
 
 	protected static string TextOf(string name) { return Host.Get(name).GetComponent<UnityEngine.UI.Text>().text; }
 
-	public virtual void Dispose() { }
+	public void Dispose() { Application.logMessageReceived -= Logged; }
 }

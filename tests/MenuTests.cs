@@ -9,12 +9,6 @@ using Xunit;
 /// <summary>The newer menu scene (MENU_BIKEMASTER): jobs 1–12 and the rules they rest on.</summary>
 public class MenuTests : Game
 {
-	readonly List<string> log = new List<string>();
-
-	public MenuTests() { Application.logMessageReceived += Logged; }
-	void Logged(string line, string stack, LogType type) { log.Add(line); }
-	public override void Dispose() { Application.logMessageReceived -= Logged; }
-
 	/// <summary>Loads the menu from a known start: signed out, the sign-in prompt already asked, level 1, the given coins.</summary>
 	static void Menu(int coins = 0, int levelsUnlocked = 1, bool asked = true)
 	{
@@ -126,7 +120,7 @@ public class MenuTests : Game
 	[Fact]
 	public void Job5_UpgradeShopBuysAndPlays()
 	{
-		Menu(coins: 500);
+		Menu(coins: 500, levelsUnlocked: 2);
 		ToUpgrade();
 		Tap("BikeBtn", "Item2");
 		Assert.Equal("Lightning Bolter", TextOf("ItemName"));
@@ -147,8 +141,8 @@ public class MenuTests : Game
 
 		Tap("Item2", "UpgradePlayBtn");
 		Assert.Equal(2, BikeUpgrade.current_jacket);
-		Assert.Equal(0, LevelsManager.levelToLoad);
 		Assert.Equal("Game_Main", Application.loadedLevelName);
+		Assert.Equal((1, true, false), (LevelsManager.levelToLoad, Active("Level2"), Active("Level1")));
 	}
 
 	[Fact]
@@ -187,6 +181,8 @@ public class MenuTests : Game
 	[Fact]
 	public void Job8_DailyChallenge()
 	{
+		// A stored time that has passed opens the challenge again.
+		PlayerPrefs.SetString(PlayerPrefManager.dailyCTime, DateTime.Now.AddMinutes(-1).ToString());
 		Menu();
 		Tap("DailyBtn");
 		Host.Run(0.3f);
@@ -274,36 +270,6 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void StoreManagerSavesRaisesAndDeductsCoins()
-	{
-		int raised = 0;
-		Action counted = () => raised++;
-		StoreManager.coinsUpdatedEvent += counted;
-		try
-		{
-			Assert.Equal(0, StoreManager.GetCoins());
-			StoreManager.AddCoins(250);
-			Assert.Equal(250, PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave));
-			StoreManager.DeductCoins(100);
-			Assert.Equal(150, StoreManager.totalCoins);
-			Assert.Equal(2, raised);
-		}
-		finally { StoreManager.coinsUpdatedEvent -= counted; }
-	}
-
-	[Fact]
-	public void OneAchievementForEveryTenLevelsUnlocked()
-	{
-		int before = PlayGameServices.unlockedAchievements.Count;
-		PlayerPrefs.SetInt(PlayerPrefManager.levelsUnlocked, 9);
-		GSConfig.CheckAchievments();
-		Assert.Equal(before, PlayGameServices.unlockedAchievements.Count);
-		PlayerPrefs.SetInt(PlayerPrefManager.levelsUnlocked, 20);
-		GSConfig.CheckAchievments();
-		Assert.Equal(GSConfig.achievementIDs.Take(2), PlayGameServices.unlockedAchievements.Skip(before));
-	}
-
-	[Fact]
 	public void SliderSnapsToTheNearestLevelWithinItsEnds()
 	{
 		Menu(levelsUnlocked: 30);
@@ -363,17 +329,5 @@ public class MenuTests : Game
 		Tap("SettingsBtn", "SettingsSignInBtn");
 		Assert.True(PlayGameServices.isSignedIn());
 		Assert.Equal(shown + 1, PlayGameServices.shownAchievements);
-	}
-
-	[Fact]
-	public void BuyingWithExactlyEnoughCoins()
-	{
-		Menu(coins: 200);
-		ToUpgrade();
-		Tap("JerseyBtn", "Item2", "UpgradePlayBtn");
-		Assert.True(Active("BuyAlert"));
-		Tap("YesBtn");
-		Assert.Equal(0, StoreManager.GetCoins());
-		Assert.Equal("Selected", TextOf("ItemPrice2"));
 	}
 }

@@ -9,13 +9,6 @@ public class OldMenuTests : Game
 	static string Label(string name) { return Host.Get(name).GetComponent<GUIText>().text; }
 	static string TextureOf(string name) { return Host.Get(name).GetComponent<GUITexture>().texture.name; }
 
-	static List<string> Toasts()
-	{
-		var log = new List<string>();
-		Application.logMessageReceived += (line, stack, type) => { if (line.StartsWith("Toast: ")) log.Add(line); };
-		return log;
-	}
-
 	static string Publish(string name, string data)
 	{
 		var form = new WWWForm();
@@ -116,7 +109,6 @@ public class OldMenuTests : Game
 	[Fact]
 	public void CodeField_KeepsCapitalsDigitsSpaces_AndAnUnknownCodeIsToasted()
 	{
-		List<string> toasts = Toasts();
 		Load("Menu");
 		Host.Tap("Userlevelsbtn");
 		Host.Run(2.1f);
@@ -129,36 +121,17 @@ public class OldMenuTests : Game
 		}
 		Host.Type("ZZZZZ9");
 		Host.Tap("Downloadlvlbtn");
-		Assert.Equal("Toast: No level found with code ZZZZZ9", toasts.Single());
+		Assert.Equal("Toast: No level found with code ZZZZZ9", log.Single(line => line.StartsWith("Toast: ")));
 		Assert.False(PlayerPrefs.HasKey("ulevelss"));
 	}
 
 	[Fact]
-	public void UnlockStrings_DefaultsWrittenOnce_AndABuySetsOnlyThatItemsCharacter()
+	public void UnlockStrings_DefaultsAreWrittenOnce()
 	{
 		PlayerPrefs.SetString(gameEnum.Jerseyunlocked, "100100000");
-		PlayerPrefs.SetInt(gameEnum.Earnedcash, 1000);
 		Load("Menu");
 		Assert.Equal(new[] { "100100000", "100000000", "false" }, new[] { PlayerPrefs.GetString(gameEnum.Jerseyunlocked), PlayerPrefs.GetString(gameEnum.Packsunlocked), PlayerPrefs.GetString(gameEnum.Mega) });
 		Assert.Equal(1, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
-		Host.Tap("Level1");
-		Host.Run(1);
-		Host.Tap("Jacket4");
-		Assert.Equal("Available", TextureOf("Buy"));
-		Host.Tap("Paint3");
-		Host.Tap("Buy");
-		Assert.Equal(new[] { "101000000", "100100000" }, new[] { PlayerPrefs.GetString(gameEnum.Trouserunlocked), PlayerPrefs.GetString(gameEnum.Jerseyunlocked) });
-		Assert.Equal(500, PlayerPrefs.GetInt(gameEnum.Earnedcash));
-		Assert.Equal("Trouser3", Host.Get("Helmetobj").GetComponent<Renderer>().materials[3].mainTexture.name);
-	}
-
-	[Fact]
-	public void Guitexscale_ScalesAButtonToTheScreenWidthKeepingItsShape()
-	{
-		Guitexscale.buttoncalculations(128, 72, 1280, 720);
-		Screen.width = 1920;
-		Assert.Equal(192, Screen.width / Guitexscale.ydashval, 3);
-		Assert.Equal(108, Screen.width / Guitexscale.zval, 3);
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using Prime31;
 using UnityEngine;
 using Xunit;
@@ -172,27 +173,21 @@ public class RideTests : Game
 	[Fact]
 	public void Job19_PageAdsFollowTheirDelays()
 	{
-		var ads = new List<string>();
-		Action<string, string, LogType> log = (line, stack, type) => { if (line.StartsWith("Ad shown")) ads.Add(line); };
-		Application.logMessageReceived += log;
-		try
-		{
-			Load("Game_Main");
-			Assert.Single(ads);
-			BikeAt(49, gameConfigs.LcAdDelay - 0.1f);
-			Assert.Single(ads);
-			Host.Run(0.2f);
-			Assert.Equal(2, ads.Count);
-			Host.Tap("LcReplayBtn");
-			Host.Run(0.1f);
-			Host.Key(KeyCode.Escape);
-			Host.Tap("ExitYesBtn");
-			Host.Run(gameConfigs.LfAdDelay - 0.1f);
-			Assert.Equal(3, ads.Count);
-			Host.Run(0.2f);
-			Assert.Equal(4, ads.Count);
-		}
-		finally { Application.logMessageReceived -= log; }
+		int Ads() { return log.Count(line => line.StartsWith("Ad shown")); }
+		Load("Game_Main");
+		Assert.Equal(1, Ads());
+		BikeAt(49, gameConfigs.LcAdDelay - 0.1f);
+		Assert.Equal(1, Ads());
+		Host.Run(0.2f);
+		Assert.Equal(2, Ads());
+		Host.Tap("LcReplayBtn");
+		Host.Run(0.1f);
+		Host.Key(KeyCode.Escape);
+		Host.Tap("ExitYesBtn");
+		Host.Run(gameConfigs.LfAdDelay - 0.1f);
+		Assert.Equal(3, Ads());
+		Host.Run(0.2f);
+		Assert.Equal(4, Ads());
 	}
 
 	[Fact]

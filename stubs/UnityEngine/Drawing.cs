@@ -141,7 +141,6 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 	}
 
-	public sealed class AnimationClip : Object { }
 	public sealed class Animation : Behaviour
 	{
 		public string current;

@@ -55,8 +55,6 @@ namespace UnityEngine
 			for (float t = 0; t < seconds - 0.0001f; t += FrameTime) Frame();
 		}
 
-		public static void Press(Vector2 point) { Input.Press(point); }
-		public static void Release() { Input.Release(); }
 
 		/// <summary>The active object of that name, or an error naming it.</summary>
 		public static GameObject Get(string name)

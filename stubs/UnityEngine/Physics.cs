@@ -31,9 +31,8 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public Vector3 center;
 		internal abstract Vector3 Extents { get; }
-		internal Vector3 Centre { get { return transform.position + center; } }
+		internal Vector3 Centre { get { return transform.position; } }
 	}
 	public sealed class BoxCollider : Collider
 	{
@@ -50,8 +49,7 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public Vector2 offset;
-		internal Vector2 Centre { get { return (Vector2)transform.position + offset; } }
+		internal Vector2 Centre { get { return (Vector2)transform.position; } }
 		internal abstract Vector2 Extents { get; }
 		internal virtual bool Circle { get { return false; } }
 	}
@@ -85,14 +83,12 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Vector3 point;
-		public float distance;
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 	public struct RaycastHit2D
 	{
 		public Collider2D collider;
 		public Vector2 point;
-		public float distance;
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
@@ -108,7 +104,7 @@ namespace UnityEngine
 			foreach (Collider c in Object.FindObjectsOfType<Collider>().Where(c => c.enabled))
 			{
 				float t = Slab(ray.origin, ray.direction, c.Centre, c.Extents, false);
-				if (t >= 0 && t <= best) { best = t; hitInfo = new RaycastHit { collider = c, distance = t, point = ray.origin + ray.direction * t }; }
+				if (t >= 0 && t <= best) { best = t; hitInfo = new RaycastHit { collider = c, point = ray.origin + ray.direction * t }; }
 			}
 			return hitInfo.collider != null;
 		}
@@ -207,7 +203,7 @@ namespace UnityEngine
 			{
 				float t = c.Circle ? CircleHit(origin, dir, c.Centre, ((CircleCollider2D)c).R)
 					: Physics.Slab(new Vector3(origin.x, origin.y, 0), dir, new Vector3(c.Centre.x, c.Centre.y, 0), new Vector3(c.Extents.x, c.Extents.y, 1), true);
-				if (t >= 0 && t <= distance && t < best) { best = t; hit = new RaycastHit2D { collider = c, distance = t, point = origin + (Vector2)dir * t }; }
+				if (t >= 0 && t <= distance && t < best) { best = t; hit = new RaycastHit2D { collider = c, point = origin + (Vector2)dir * t }; }
 			}
 			return hit;
 		}

@@ -77,7 +77,7 @@ namespace UnityEngine
 	}
 
 	public enum RuntimePlatform { Android }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
@@ -101,7 +101,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum LogType { Error, Assert, Warning, Log, Exception }
+	public enum LogType { Log }
 
 	public static class Debug
 	{
@@ -156,7 +156,6 @@ namespace UnityEngine
 			return Values().TryGetValue(key, out string v) ? v : defaultValue;
 		}
 		public static bool HasKey(string key) { return Values().ContainsKey(key); }
-		public static void DeleteAll() { Values().Clear(); Save(); }
 		/// <summary>The saved preferences, for the host's "prefs" command.</summary>
 		public static IEnumerable<KeyValuePair<string, string>> All() { return Values().OrderBy(p => p.Key, StringComparer.Ordinal); }
 		internal static void Reset() { inMemory = true; values = new Dictionary<string, string>(); }

@@ -27,7 +27,6 @@ namespace UnityEngine.UI
 	}
 	public class Image : Graphic
 	{
-		public Sprite sprite;
 		public Sprite overrideSprite;
 	}
 	public class Selectable : Behaviour
