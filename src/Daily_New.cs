@@ -31,22 +31,25 @@ public class Daily_New : MonoBehaviour
 
 	public void ValidateDailyTime ()
 	{
-		string defVal = PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, string.Empty);
+		string defVal = string.Empty;
 
-		// No stored time, or one that has passed, stores now plus one day; else the stored time stays.
-		// ToString and Parse both use the current culture, so the stored string must be read back
-		// under the same one.
-		if (defVal == string.Empty || DateTime.Parse (defVal) <= DateTime.Now) {
+		if (!PlayerPrefManager.hasKey (PlayerPrefManager.dailyCTime) || DateTime.Parse (PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, string.Empty)) <= DateTime.Now) {
 
+			// The first call, and any call once the stored time has passed, stores now plus one day;
+			// otherwise the stored time is reused.
 			PlayerPrefManager.setStrVal (PlayerPrefManager.dailyCTime, DateTime.Now.AddDays(1).ToString());
 			defVal = PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, string.Empty);
+		} else {
+				defVal = PlayerPrefManager.getStrVal (PlayerPrefManager.dailyCTime, string.Empty);
 		}
+		// ToString and Parse both use the current culture, so the stored string must be read back
+		// under the same one.
 		DateTime dailyTime = DateTime.Parse (defVal);
 
 
 		remainingTime = dailyTime - DateTime.Now;
 		Debug.Log (" defVal" + remainingTime);
-		// Unpadded and without days, e.g. 5:3:9; the stored time is never in the past here.
+		// Unpadded and without days, e.g. 5:3:9; never negative, since a passed time is replaced above.
 		timeTxt.text = "" + remainingTime.Hours + ":" + remainingTime.Minutes + ":" + remainingTime.Seconds;
 
 	}
