@@ -38,6 +38,15 @@ public class LevelParser : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// Plays a saved player level in LEVEL_USERS, in its own theme.
+	/// </summary>
+	public static void playLevel (string level) {
+		currentLevel = level;
+		Menu.skyboxnumber = PlayerPrefs.GetInt (level + "skyboxnumber");
+		Application.LoadLevel ("LEVEL_USERS");
+	}
+
 	public void saveToServer (bool localOnly) {
 		StartCoroutine (publish (localOnly));
 	}
@@ -116,9 +125,7 @@ public class LevelParser : MonoBehaviour {
 			PlayerPrefs.SetString ("ulevelss", string.Join ("_", downloaded.ToArray ()));
 		}
 		if (playNow) {
-			currentLevel = code;
-			Menu.skyboxnumber = PlayerPrefs.GetInt (code + "skyboxnumber");
-			Application.LoadLevel ("LEVEL_USERS");
+			playLevel (code);
 		} else {
 			gameConfigs.mee.jarToast ("Level " + code + " downloaded");
 			// Rebuilds the downloaded tiles so the new level's tile shows.

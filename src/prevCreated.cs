@@ -21,9 +21,7 @@ public class prevCreated : MonoBehaviour {
 			Application.LoadLevel ("LevelEditor");
 		}
 		if (playBtn.GetComponent<GUITexture> ().HitTest (Input.mousePosition)) {
-			LevelParser.currentLevel = levelName;
-			Menu.skyboxnumber = PlayerPrefs.GetInt (levelName + "skyboxnumber");
-			Application.LoadLevel ("LEVEL_USERS");
+			LevelParser.playLevel (levelName);
 		}
 		if (sharebtn.GetComponent<GUITexture> ().HitTest (Input.mousePosition)) {
 			LevelParser.shareMyLevelCode (levelName);

@@ -9,9 +9,7 @@ public class prevDonloaded : MonoBehaviour {
 
 	void Update () {
 		if (Input.GetMouseButtonDown (0) && Menu_Vallavex.downloadlvlactive && myLvlGui.HitTest (Input.mousePosition)) {
-			LevelParser.currentLevel = levelName;
-			Menu.skyboxnumber = PlayerPrefs.GetInt (levelName + "skyboxnumber");
-			Application.LoadLevel ("LEVEL_USERS");
+			LevelParser.playLevel (levelName);
 		}
 	}
 }

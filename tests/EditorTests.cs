@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,9 +5,6 @@ using Xunit;
 /// <summary>The level editor and the player levels' scene (jobs 23–25) and their rules.</summary>
 public class EditorTests : Game
 {
-	const string Bike = "modified_arj5_3_orgnew(Clone)";
-
-	static void Place(string name, float x, float y) { Host.Get(name).transform.position = new Vector3(x, y, 0); }
 	static GUITexture GuiOf(string name) { return Host.Get(name).GetComponent<GUITexture>(); }
 
 	// The editor once its opening camera move is over; the tutorial already seen unless asked for.

@@ -37,6 +37,12 @@ public abstract class Game : IDisposable
 	}
 
 	protected static string TextOf(string name) { return Host.Get(name).GetComponent<UnityEngine.UI.Text>().text; }
+	protected static string Label(string name) { return Host.Get(name).GetComponent<GUIText>().text; }
+	protected static bool Active(string name) { return GameObject.Find(name) != null; }
+	protected static void Place(string name, float x, float y) { Host.Get(name).transform.position = new Vector3(x, y, 0); }
+
+	/// <summary>The older bike, as the built-in levels, the editor and the player levels spawn it.</summary>
+	protected const string Bike = "modified_arj5_3_orgnew(Clone)";
 
 	public void Dispose() { Application.logMessageReceived -= Logged; }
 }

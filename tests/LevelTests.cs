@@ -6,11 +6,6 @@ using Xunit;
 /// <summary>Built-in levels (LEVEL1…13), the bike test scene and the level pieces (jobs 26–29).</summary>
 public class LevelTests : Game
 {
-	const string Bike = "modified_arj5_3_orgnew(Clone)";
-
-	static string Label(string name) { return Host.Get(name).GetComponent<GUIText>().text; }
-	static void Place(string name, float x, float y) { Host.Get(name).transform.position = new Vector3(x, y, 0); }
-
 	// A built-in level with the intro already skipped once.
 	static void Level(int n)
 	{

@@ -25,7 +25,6 @@ public class MenuTests : Game
 	}
 
 	static void Tap(params string[] names) { foreach (string n in names) Host.Tap(n); }
-	static bool Active(string name) { return GameObject.Find(name) != null; }
 	/// <summary>The sign-in button's sprite: 1 signed in, 0 signed out.</summary>
 	static int SignSkin() { return Array.IndexOf(Menu_BikeMaster.obj.gSignSkins, Menu_BikeMaster.obj.signInBtn.image.overrideSprite); }
 

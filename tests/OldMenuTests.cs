@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,7 +5,6 @@ using Xunit;
 /// <summary>The older splash, shop and player levels panel (jobs 20–22), their rules, and the menu's level pieces.</summary>
 public class OldMenuTests : Game
 {
-	static string Label(string name) { return Host.Get(name).GetComponent<GUIText>().text; }
 	static string TextureOf(string name) { return Host.Get(name).GetComponent<GUITexture>().texture.name; }
 
 	static string Publish(string name, string data)

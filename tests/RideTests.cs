@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Prime31;
@@ -36,8 +34,6 @@ public class RideTests : Game
 		Host.Run(seconds);
 	}
 
-	static bool Shown(string name) { return GameObject.Find(name) != null; }
-
 	[Fact]
 	public void Job13_ForwardMovesTheBikeAndTheInputsActOnIt()
 	{
@@ -45,7 +41,7 @@ public class RideTests : Game
 		BikeUpgrade.current_bike = 2;
 		BikeUpgrade.current_helmet = 3;
 		Load("Game_Main");
-		Assert.True(Shown("Help"));
+		Assert.True(Active("Help"));
 		BikeUpgrade upgrade = Host.Get("Player").GetComponent<BikeUpgrade>();
 		Assert.True(upgrade.bikes[1].activeSelf && !upgrade.bikes[0].activeSelf);
 		Assert.Equal("Helmet3", RBike.obj.anim_helmet.material.mainTexture.name);
@@ -69,9 +65,9 @@ public class RideTests : Game
 		Assert.Equal("LeanForward", Host.Get("AnChar").GetComponent<Animation>().current);
 
 		Host.Run(5);
-		Assert.False(Shown("Help"));
+		Assert.False(Active("Help"));
 		Load("Game_Main");
-		Assert.False(Shown("Help"));
+		Assert.False(Active("Help"));
 	}
 
 	[Fact]
@@ -80,7 +76,7 @@ public class RideTests : Game
 		Load("Game_Main");
 		Host.Hold("ForwardInput", 3);
 		Assert.Equal("3", TextOf("CoinText"));
-		Assert.False(Shown("Coin"));
+		Assert.False(Active("Coin"));
 	}
 
 	[Fact]
@@ -89,7 +85,7 @@ public class RideTests : Game
 		Load("Game_Main");
 		Host.Hold("ForwardInput", 3);
 		BikeAt(49, 1.4f);
-		Assert.False(Shown("LevelCompletePage"));
+		Assert.False(Active("LevelCompletePage"));
 		Host.Run(0.8f);
 		Assert.Contains(TextOf("BadgeText"), new[] { "Good Job!", "Exciting Drive!", "You did it!" });
 		Assert.Equal(" 3", TextOf("CoinsSummary"));
@@ -102,7 +98,7 @@ public class RideTests : Game
 
 		Host.Tap("LcReplayBtn");
 		Host.Run(0.1f);
-		Assert.True(Application.loadedLevelName == "Game_Main" && !Shown("LevelCompletePage"));
+		Assert.True(Application.loadedLevelName == "Game_Main" && !Active("LevelCompletePage"));
 		BikeAt(49, 2);
 		Host.Tap("LcNextBtn");
 		Assert.Equal("MENU_BIKEMASTER", Application.loadedLevelName);
@@ -115,8 +111,8 @@ public class RideTests : Game
 		Load("Game_Main");
 		Host.Run(1);
 		BikeAt(29.5f, 1.9f);
-		Assert.True(Shown("PhChar") && !Shown("AnChar"));
-		Assert.False(Shown("LevelFailPage"));
+		Assert.True(Active("PhChar") && !Active("AnChar"));
+		Assert.False(Active("LevelFailPage"));
 		Host.Run(0.2f);
 		Assert.Contains(TextOf("FailText"), new[] { "Try  again now!", "You Failed!", "Track Crash!", "Bike Busted!" });
 		Assert.Equal(900, GameController.levelscores[0]);
@@ -159,15 +155,15 @@ public class RideTests : Game
 	{
 		Load("Game_Main");
 		Host.Key(KeyCode.Escape);
-		Assert.True(Shown("ExitDialog"));
+		Assert.True(Active("ExitDialog"));
 		Host.Tap("ExitNoBtn");
-		Assert.False(Shown("ExitDialog") || Shown("LevelFailPage"));
+		Assert.False(Active("ExitDialog") || Active("LevelFailPage"));
 		Host.Key(KeyCode.Escape);
 		Host.Tap("ExitYesBtn");
-		Assert.True(Shown("LevelFailPage") && !Shown("ExitDialog"));
+		Assert.True(Active("LevelFailPage") && !Active("ExitDialog"));
 		Assert.False(gameConfigs.ismoreGamesShowing);
 		Host.Key(KeyCode.Escape);
-		Assert.False(Shown("ExitDialog"));
+		Assert.False(Active("ExitDialog"));
 	}
 
 	[Fact]
@@ -236,7 +232,7 @@ public class RideTests : Game
 		Assert.Equal(30, PlayerPrefs.GetInt(PlayerPrefManager.levelsUnlocked));
 		Assert.Equal(3, PlayGameServices.unlockedAchievements.Count);
 		Host.Run(1.5f);
-		Assert.True(Shown("GameOver"));
+		Assert.True(Active("GameOver"));
 	}
 
 	[Fact]

@@ -135,9 +135,9 @@ namespace UnityEngine
 		public float volume = 1;
 		public bool loop;
 		public bool isPlaying { get; private set; }
-		float playAt;
-		public void Play() { isPlaying = true; playAt = Time.time; }
-		public void PlayDelayed(float delay) { isPlaying = true; playAt = Time.time + delay; }
+		public void Play() { isPlaying = true; }
+		// The delay is not kept: nothing is heard, only that it plays.
+		public void PlayDelayed(float delay) { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 	}
 

@@ -45,10 +45,20 @@ namespace UnityEngine
 					if (active && !b.awoken) { b.awoken = true; Call(b, "Awake", false, null); }
 					bool on = active && b.enabled && !b.destroyed;
 					if (on && !b.enabledCalled) { b.enabledCalled = true; Call(b, "OnEnable", false, null); }
-					else if (!on && b.enabledCalled) { b.enabledCalled = false; Call(b, "OnDisable", false, null); }
+					else if (!on) Disable(b);
 				}
 				if (!active) coroutines.RemoveAll(c => c.owner.gameObject == go);
 			}
+		}
+		static void Disable(Behaviour b)
+		{
+			if (b.enabledCalled) { b.enabledCalled = false; Call(b, "OnDisable", false, null); }
+		}
+		// OnDisable, then OnDestroy if it ever woke.
+		static void TearDown(Behaviour b)
+		{
+			Disable(b);
+			if (b.awoken) Call(b, "OnDestroy", false, null);
 		}
 
 		// ---- messages by name, any visibility ----
@@ -161,11 +171,7 @@ namespace UnityEngine
 			{
 				foreach (GameObject g in Tree(go).Reverse().ToArray())
 				{
-					foreach (Behaviour b in Behaviours(g))
-					{
-						if (b.enabledCalled) { b.enabledCalled = false; Call(b, "OnDisable", false, null); }
-						if (b.awoken) Call(b, "OnDestroy", false, null);
-					}
+					foreach (Behaviour b in Behaviours(g)) TearDown(b);
 					foreach (Component c in g.components) c.destroyed = true;
 					g.destroyed = true;
 				}
@@ -174,11 +180,7 @@ namespace UnityEngine
 			}
 			else if (obj is Component c)
 			{
-				if (c is Behaviour b)
-				{
-					if (b.enabledCalled) { b.enabledCalled = false; Call(b, "OnDisable", false, null); }
-					if (b.awoken) Call(b, "OnDestroy", false, null);
-				}
+				if (c is Behaviour b) TearDown(b);
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 			}
@@ -335,7 +337,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			// OnDisable first, as an unload does, so scripts drop what they subscribed to static events.
-			foreach (Behaviour b in live.ToArray().SelectMany(Behaviours).Where(b => b.enabledCalled).ToArray()) { b.enabledCalled = false; Call(b, "OnDisable", false, null); }
+			foreach (Behaviour b in live.ToArray().SelectMany(Behaviours).ToArray()) Disable(b);
 			foreach (GameObject go in live.ToArray()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			live.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); errors.Clear();
 			pendingScene = null;

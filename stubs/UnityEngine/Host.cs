@@ -55,7 +55,6 @@ namespace UnityEngine
 			for (float t = 0; t < seconds - 0.0001f; t += FrameTime) Frame();
 		}
 
-
 		/// <summary>The active object of that name, or an error naming it.</summary>
 		public static GameObject Get(string name)
 		{
