@@ -101,7 +101,7 @@ public static partial class Scenes
 		GMBox("SlowMotionZone", lvl, 15, 2, 1, 4, true, typeof(Camchangecollider));
 		GMBox("Crate", lvl, 20, 2.5f, 0.6f, 0.6f, true, typeof(Rigidbody2D), typeof(BoxcolliderCheck));
 		Collider2D gateZone = GMBox("GateZone", lvl, 25, 2, 1, 4, true);
-		Add<ObstacleAnim>(gateZone.gameObject, a => { a.animobj = Obj("Gate", gateZone.transform, 2, 0); a.isrotate = true; a.to_rotateval = 90; });
+		Add<ObstacleAnim>(gateZone.gameObject, a => { a.animobj = Obj("Gate", gateZone.transform, 2, 0); a.isrotate = true; a.to_rotateval = 90; a.ismove_x = true; a.to_xval = 3; });
 		GameObject obstacle = Obj("Obstacle", lvl, 30, 0);
 		Collider2D rock = GMBox("ObstacleCollider", Obj("ObstacleModel", obstacle.transform).transform, 0, 2, 1, 4, false);
 		Add<CollisionConverter>(obstacle, c => { c.collision2D = rock; c.body3D = Add<Rigidbody>(obstacle, r => r.isKinematic = true); });

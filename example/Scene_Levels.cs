@@ -33,7 +33,7 @@ public static partial class Scenes
 		Cam("Main Camera", null, 0, 2, -10, "MainCamera").gameObject.AddComponent<ColorCorrectionEffect>().textureRamp = Tex("Ramp");
 		GameObject bike = (GameObject)Object.Instantiate(Resources.Load("modified_arj5_3_orgnew"), Vector3.zero, Quaternion.identity);
 
-		// The intro fly-through: Cam2 starts on the first of four waypoints and loops back to it.
+		// The intro fly-through: Cam2 starts on the first of four waypoints and ends on the last.
 		GameObject route = Obj("Waypoints");
 		var points = new Transform[4];
 		float[,] at = { { 0, 5 }, { 20, 8 }, { 40, 5 }, { 20, 2 } };
@@ -41,7 +41,7 @@ public static partial class Scenes
 		for (int i = 0; i < 4; i++) points[i].GetComponent<VehicleWaypoint>().nextPoint = points[(i + 1) % 4].GetComponent<VehicleWaypoint>();
 		Add<WaypointDemo>(route, w => { w.pos1 = points[0].gameObject; w.pos2 = points[1].gameObject; w.pos3 = points[2].gameObject; w.pos4 = points[3].gameObject; });
 		Camera cam2 = Cam("Introcamera", null, 0, 5, -15, "Cam2");
-		Add<Introcam>(cam2.gameObject, c => { c.waypoints = points; c.loop = true; c.waypointRadius = 0; c.speed = 8; });
+		Add<Introcam>(cam2.gameObject, c => { c.waypoints = points; c.loop = false; c.waypointRadius = 0; c.speed = 8; });
 
 		GameObject controls = Obj("Controls", null, 0, 0, 0, typeof(Scalecontrols));
 		string[] buttons = { "Accelerate", "Brake", "Leanback", "Leanforward" };
@@ -83,7 +83,7 @@ public static partial class Scenes
 		GameObject tracks = Obj("Rotatingtrack", null, 30, -1.5f, 0);
 		LevelBox(tracks, 6, 1);
 		Obj("Trackpart1", tracks.transform, -1.5f, 0, 0);
-		Obj("Trackpart2", tracks.transform, 1.5f, 0, 0);
+		Obj("Trackpart2", tracks.transform, 1.5f, 0, 0).transform.rotation = Quaternion.Euler(0, 0, 10);
 		Add<Rotatetrack>(tracks, r => { r.parent = tracks.transform; r.axisname = "z"; r.rotationvalue = 30; r.tweentime = 1; });
 		GameObject tilting = Obj("Tiltingtrack", null, 40, -1.5f, 0);
 		LevelBox(tilting, 6, 1);

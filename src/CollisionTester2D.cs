@@ -22,8 +22,9 @@ public class CollisionTester2D : MonoBehaviour {
 
 	void Update()
 	{
-		// Only the front flag is cleared each frame; the rear flag stays set once raised.
+		// Both flags are cleared each frame, so each holds only while its wheel touches.
 		front_collided=false;
+		rear_collided=false;
 	}
 	
 	

@@ -91,9 +91,9 @@ public class Introcam : MonoBehaviour
 			_transform.position = Vector3.MoveTowards(_transform.position, waypoints[targetwaypoint].position, Time.deltaTime * speed);
 
 		}
-		// Hand-over happens when the camera is back on waypoint 0 or on a skip. The component then
-		// destroys itself, so this runs once.
-		if((_transform.position==waypoints[0].transform.position)||(isskiped==true))
+		// Hand-over happens when the camera is back on waypoint 0, at the end of a route that does
+		// not loop, or on a skip. The component then destroys itself, so this runs once.
+		if((_transform.position==waypoints[0].transform.position)||!enabled||(isskiped==true))
 		{
 			
 			GameObject.FindWithTag("MainCamera").GetComponent<Camera>().enabled=true;

@@ -42,6 +42,7 @@ public class InventoryList : MonoBehaviour
     void Start()
     {
         mee = this;
+        isOpen = false; // the menu starts closed
         // Adds Length-1 copies. AssignTextures reads items[0] to items[Length-1], so items needs
         // one entry set before Start.
         for (int i = 0; i < objectNames.Length-1; i++)

@@ -186,20 +186,20 @@ public class MainView : MonoBehaviour {
 	
 	void gotoEndPoint()
 	{
-		if (Editortarget.ispaused == true && nowinTestMode == true) {
+		if (Editortarget.ispaused == true || nowinTestMode == true) {
 			return;
 		}
 		isEnd = true;
 		startPointBtn.SetActive (isEnd);
 		endPointBtn.SetActive (!isEnd);
 		// Makefalse clears both flags after half a second, which bounds how far the lerp travels;
-		// its CancelInvoke also cancels every other pending Invoke on this component.
+		// it cancels only other pending Makefalse calls.
 		Invoke ("Makefalse", 0.5f);
 	}
 	
 	void gotoStartPoint()
 	{
-		if (Editortarget.ispaused == true && nowinTestMode == true) {
+		if (Editortarget.ispaused == true || nowinTestMode == true) {
 			return;
 		}
 		isStart = true;
@@ -212,7 +212,7 @@ public class MainView : MonoBehaviour {
 	{
 		isEnd = false;
 		isStart = false;
-		CancelInvoke ();
+		CancelInvoke ("Makefalse");
 	}
 	
 	//On zoom in dcrease the camera views

@@ -36,10 +36,21 @@ public class Menu_BikeMaster : MonoBehaviour
         // on the first prompt so the prompt is never shown again, even if the player declines.
         Invoke("checkAuthentication", 1.5f);
         changeSignInSkin();
-        // The handlers are added on every Start and never removed, so a reloaded scene adds
-        // another pair of handlers; those of a menu already gone do nothing.
-        GPGManager.userSignedOutEvent += () => changeSignInSkin();
+        // The handlers are added on every Start and removed in OnDestroy, so only the live menu
+        // hears sign-in and sign-out.
+        GPGManager.userSignedOutEvent += signedOut;
         GPGManager.authenticationSucceededEvent += changeSignInSkin;
+    }
+
+    void OnDestroy()
+    {
+        GPGManager.userSignedOutEvent -= signedOut;
+        GPGManager.authenticationSucceededEvent -= changeSignInSkin;
+    }
+
+    void signedOut()
+    {
+        changeSignInSkin();
     }
 
     void checkAuthentication()
@@ -148,7 +159,6 @@ public class Menu_BikeMaster : MonoBehaviour
 
     void changeSignInSkin(string obj = "")
     {
-        if (!signInBtn) return;
         if (PlayGameServices.isSignedIn())
         {
             // gSignSkins needs at least two sprites: index 1 is signed in, index 0 is signed out.

@@ -83,8 +83,8 @@ public class NewLvlCompleteUsercreating : MonoBehaviour {
 		/*==============Calculate time score	==================*/
 		switch (Menu.lvldistance) {
 			case 1:
-			// Both parts are tested on their own, so for distance 2 a time of 1:55 fails on
-			// seconds even though it is under 2:50.
+			// The whole time is tested against the limit, so for distance 2 a time of 1:55 is
+			// under 2:50.
 			if (Math.Abs(Leveltarget.roundedRestSeconds/60)<1 && Math.Abs (Leveltarget.roundedRestSeconds % 60) <40) {
 					timebonus = 3000;
 				} else {
@@ -92,14 +92,14 @@ public class NewLvlCompleteUsercreating : MonoBehaviour {
 				}
 				break;
 			case 2:
-			if (Math.Abs (Leveltarget.roundedRestSeconds / 60) < 2 && Math.Abs (Leveltarget.roundedRestSeconds % 60) < 50) {
+			if (Math.Abs (Leveltarget.roundedRestSeconds) < 2 * 60 + 50) {
 					timebonus = 3000;
 				} else {
 					timebonus = 1000;
 				}
 				break;
 			case 3:
-			if (Math.Abs (Leveltarget.roundedRestSeconds / 60) < 4 && Math.Abs (Leveltarget.roundedRestSeconds % 60) < 54) {
+			if (Math.Abs (Leveltarget.roundedRestSeconds) < 4 * 60 + 54) {
 					timebonus = 3000;
 				} else {
 					timebonus = 1000;

@@ -25,11 +25,11 @@ public class Pingpong : MonoBehaviour {
 		iTween.FadeTo(gameObject,iTween.Hash("alpha",1,"time",0.2,"delay",1,"easetype","easeincubic"));
 	}
 	private void youBlink1(){
-		iTween.ScaleTo(gameObject, iTween.Hash("x", 0, "y", 0,"z",0, "time",2,"delay",0,"easetype","easeOutElasticNarsing"));
+		iTween.ScaleTo(gameObject, iTween.Hash("x", 0, "y", 0,"z",0, "time",2,"delay",0,"easetype","easeOutElastic"));
 		Invoke("youBlink2",1);
 	}
 	private void youBlink2(){
-		iTween.ScaleTo(gameObject, iTween.Hash("x", -0.02, "y", -0.01,"z",0, "time",2,"delay",0,"easetype","easeOutElasticNarsing"));
+		iTween.ScaleTo(gameObject, iTween.Hash("x", -0.02, "y", -0.01,"z",0, "time",2,"delay",0,"easetype","easeOutElastic"));
 		Invoke("youBlink1",1);
 	}
 	

@@ -64,6 +64,11 @@ public class RBike : MonoBehaviour
     private float maxRight=-7;
     private float maxLeft=-5;
     private Vector3 objPos= Vector3.zero;
+    // The finger that pressed the joystick and where it is now.
+    private int joyFinger;
+    private float joyX;
+    // A space press kept until the next physics step.
+    private bool jumpPressed;
     // Use this for initialization
     void Start () 
 	{
@@ -167,6 +172,13 @@ public class RBike : MonoBehaviour
     }
 
 
+    void Update()
+    {
+        // Key presses last one rendered frame, so one is kept until a physics step reads it.
+        if (Input.GetKeyDown(KeyCode.Space))
+            jumpPressed = true;
+    }
+
     void FixedUpdate() 
 	{
 		// Recorded before the crash check so the distance still tracks the ragdoll ride.
@@ -178,10 +190,14 @@ public class RBike : MonoBehaviour
         }
         if (Input.touchCount > 0)
         {
+            // The joystick stays pressed only while the finger that pressed it is down.
+            onPress = onPress && System.Array.Exists(Input.touches, t => t.fingerId == joyFinger);
             // Every touch is tested every physics step, so holding a button moves its axis by 0.1
             // per step, reaching full in ten steps.
             foreach (Touch touch in Input.touches)
             {
+                if (touch.fingerId == joyFinger)
+                    joyX = touch.position.x;
                 Ray ray = UICamera.ScreenPointToRay(touch.position);
                 if (Physics.Raycast(ray, out hit))
                 {
@@ -232,9 +248,9 @@ public class RBike : MonoBehaviour
                             _horizontal = 1f;
                         }
                         onPress = true;
-                        // Reads the mouse position, which on touch devices is Unity's emulated
-                        // position of the first touch.
-                        initXpos = Input.mousePosition.x;
+                        // Reads this touch, so another finger on the throttle does not move the lean.
+                        joyFinger = touch.fingerId;
+                        initXpos = joyX = touch.position.x;
                     }
 
                 }
@@ -321,7 +337,7 @@ public class RBike : MonoBehaviour
             body.AddForce(_vertical * BikeDirection * movingforce);
         }
 
-        if (Input.GetKeyDown(KeyCode.Space) && jump == 0 && hit2.collider!=null)
+        if (jumpPressed && jump == 0 && hit2.collider!=null)
         {
 			Debug.Log ("jumpstart");
             jump = 1;
@@ -329,6 +345,7 @@ public class RBike : MonoBehaviour
             Invoke("jumpcompleted", 0.5f);
             body.AddForce(80000 * Vector2.up);
         }
+        jumpPressed = false;
 
         // Full lean (±1) sets the spin to ∓100 degrees per second directly, overriding physics
         // rotation.
@@ -375,7 +392,7 @@ public class RBike : MonoBehaviour
             {
                 // Screen pixels times 0.5, then clamped to ±1, then times 10: a 2-pixel drag
                 // already gives ±1 lean.
-                xDeff = Input.mousePosition.x - initXpos;
+                xDeff = joyX - initXpos;
                 offset = xDeff * 0.5f;
               
 
@@ -424,11 +441,11 @@ public class RBike : MonoBehaviour
     }
 
     /// <summary>
-    /// Resets to 2500, not the 1500 set at start.
+    /// Back to the 1500 set at start, or to 0 once the level has ended.
     /// </summary>
     void ResetForce()
     {
-        movingforce = 2500;
+        movingforce = ended ? 0 : 1500;
     }
 
     public SkinnedMeshRenderer anim_helmet;

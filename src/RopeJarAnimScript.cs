@@ -20,9 +20,9 @@ public class RopeJarAnimScript : MonoBehaviour {
 		// on the named axis.
 		iTween.RotateTo(transform.gameObject, iTween.Hash(axis,-80,"time",time,"easeType","easeInOutQuad","OnComplete","onComp1"));
 	}else{
-		// The first leg goes to movefrom; after that onComp3 and onComp4 alternate between
-		// movefrom and moveto.
-		iTween.MoveTo(transform.gameObject, iTween.Hash(moveaxis,movefrom,"time",movetime,"easeType","easeInOutQuad","OnComplete","onComp3"));
+		// The first leg goes to movefrom; after that onComp4 and onComp3 alternate between
+		// moveto and movefrom.
+		iTween.MoveTo(transform.gameObject, iTween.Hash(moveaxis,movefrom,"time",movetime,"easeType","easeInOutQuad","OnComplete","onComp4"));
 	}
 	}
 	void onComp1(){

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 public class Rotatetrack : MonoBehaviour {
 	public Transform parent;
@@ -7,12 +8,12 @@ public class Rotatetrack : MonoBehaviour {
 	public float rotationvalue;
 	public float tweentime;
 
-	Quaternion startrot;
+	Dictionary<Transform, Quaternion> startrot = new Dictionary<Transform, Quaternion>();
 	// Use this for initialization
 	void Start () {
 		foreach(Transform child in parent)
 		{
-			startrot=child.rotation;
+			startrot[child]=child.rotation;
 		}
 	}
 	
@@ -40,7 +41,7 @@ public class Rotatetrack : MonoBehaviour {
 		yield return new WaitForSeconds(10f);
 		foreach(Transform child in parent)
 		{
-			child.rotation=startrot;
+			child.rotation=startrot[child];
 		}
 
 	}

@@ -116,9 +116,8 @@ public class SliderControlHorizontal : MonoBehaviour {
 				allDownloadedItes = new string[0];
 			}
 			print(totalButtons+"fff");
-			// This uses totalButtons before it is set from the list, so the limit comes from the
-			// previous count, or 10 on the first call.
-			minXLimit = -0.17f*totalButtons;
+			// The scroll limit follows the number of levels in the list.
+			minXLimit = -0.17f*allDownloadedItes.Length;
 			totalButtons = allDownloadedItes.Length;
 			iconArray = new GameObject[totalButtons];
 			// Tiles are built only once until Start resets levelsDownloaded. Later calls still

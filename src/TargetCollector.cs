@@ -42,9 +42,9 @@ public class TargetCollector : MonoBehaviour {
 
 			print ("klklklk");
             iTween.MoveTo(gob.gameObject, iTween.Hash("position", cam.transform.localPosition + new Vector3(7.5f, 8f, 2f),
-				                                         "delay",0.15, "time",0.9, "easType", iTween.EaseType.linear));
-			iTween.ScaleTo(gob.gameObject, iTween.Hash("x",0.25,"y",0.25,"time",0.2,"islocal",true,"easType",iTween.EaseType.easeInBounce));
-			iTween.ScaleTo(gob.gameObject, iTween.Hash("x",0.2,"y",0.2,"time",0.4,"delay",0.15,"islocal",true,"easType",iTween.EaseType.easeOutBack));
+				                                         "delay",0.15, "time",0.9, "easetype", iTween.EaseType.linear));
+			iTween.ScaleTo(gob.gameObject, iTween.Hash("x",0.25,"y",0.25,"time",0.2,"islocal",true,"easetype",iTween.EaseType.easeInBounce));
+			iTween.ScaleTo(gob.gameObject, iTween.Hash("x",0.2,"y",0.2,"time",0.4,"delay",0.15,"islocal",true,"easetype",iTween.EaseType.easeOutBack));
 		}
 	}
 }

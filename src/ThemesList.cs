@@ -39,6 +39,7 @@ public class ThemesList : MonoBehaviour {
 	void Start() {
 		// The most recently started instance wins.
 		mee = this;
+		isOpen = false; // the panel starts closed
 
 		// This adds Length-1 = 3 clones, but AssignTextures fills four entries, so items must
 		// already hold one entry.

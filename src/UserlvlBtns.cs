@@ -9,7 +9,7 @@ public class UserlvlBtns : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		iTween.FadeTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("alpha", 0, "time", 0.5f, "delay", .01, "easytype", "easeInExpo"));
+		iTween.FadeTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("alpha", 0, "time", 0.5f, "delay", .01, "easetype", "easeInExpo"));
 	}
 	
 	// Update is called once per frame
@@ -43,20 +43,20 @@ public class UserlvlBtns : MonoBehaviour {
 			}
 			if (GameObject.Find("nextDownTabs").GetComponent<GUITexture>().HitTest(Input.mousePosition)) {
 
-				iTween.MoveTo (GameObject.Find ("Group1").gameObject, iTween.Hash ("x", -1f, "time", 0.8f, "delay", .05, "easytype", "easeInExpo"));
+				iTween.MoveTo (GameObject.Find ("Group1").gameObject, iTween.Hash ("x", -1f, "time", 0.8f, "delay", .05, "easetype", "easeInExpo"));
 				// Group1 slides off to x -1 while Group2 slides to 0.128 and fades in; the
 				// previous button reverses this.
-				iTween.MoveTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("x", 0.1282493f	, "time", 0.8f, "delay", .05, "easytype", "easeOutExpo"));
+				iTween.MoveTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("x", 0.1282493f	, "time", 0.8f, "delay", .05, "easetype", "easeOutExpo"));
 				//alpha
-				iTween.FadeTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("alpha", 1, "time", 0.5f, "delay", .05, "easytype", "easeInExpo"));
+				iTween.FadeTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("alpha", 1, "time", 0.5f, "delay", .05, "easetype", "easeInExpo"));
 			
 			} 
 			if (GameObject.Find("prevDownTabs").GetComponent<GUITexture>().HitTest(Input.mousePosition)) {
 
-				iTween.MoveTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("x", 1.19058f, "time", 0.8f, "delay", .05, "easytype", "easeInExpo"));
-				iTween.MoveTo (GameObject.Find ("Group1").gameObject, iTween.Hash ("x", (0.1282493f), "time", 0.8f, "delay", .05, "easytype", "easeOutExpo"));
+				iTween.MoveTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("x", 1.19058f, "time", 0.8f, "delay", .05, "easetype", "easeInExpo"));
+				iTween.MoveTo (GameObject.Find ("Group1").gameObject, iTween.Hash ("x", (0.1282493f), "time", 0.8f, "delay", .05, "easetype", "easeOutExpo"));
 				//alpha
-				iTween.FadeTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("alpha", 0, "time", 0.5f, "delay", .1, "easytype", "easeInExpo"));
+				iTween.FadeTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("alpha", 0, "time", 0.5f, "delay", .1, "easetype", "easeInExpo"));
 			
 			}
 			// Only the first matching tab runs, and nothing runs during the lockout.

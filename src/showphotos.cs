@@ -16,6 +16,7 @@ public class showphotos : MonoBehaviour {
 
 	public void ShowImage () 
 	{
+			Destroy(Textures[0]); // the previous photo's texture
 			Textures[0] = new Texture2D(Screen.width, Screen.height);
 			// LoadImage resizes the texture to the stored PNG's size.
 			Textures[0].LoadImage(capture.Photosarray[1]);

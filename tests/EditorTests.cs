@@ -11,7 +11,7 @@ public class EditorTests : Game
 	static void OpenEditor(bool tutorialSeen = true)
 	{
 		MainView.allobjs.Clear();
-		InventoryList.isOpen = ThemesList.isOpen = InventoryObject.objectSelected = false;
+		InventoryObject.objectSelected = false;
 		MainView.nowinTestMode = Inventory.IsTestingModeEnabled = prevCreated.lvledit = false;
 		Finishblast.isfinished = Motorcycle_Controller.crash = BodyTriggerCs.EditorlevelComplete = false;
 		RTController.selectedObject = null;
@@ -91,6 +91,19 @@ public class EditorTests : Game
 		Assert.False(MainView.nowinTestMode);
 		Assert.Null(GameObject.Find(Bike));
 		Assert.NotNull(GameObject.Find("InventoryBtn"));
+
+		// A jump during the opening move, and panels left open, do not carry into a reloaded editor.
+		Host.Tap("ThemesBtn");
+		Load("LevelEditor", 1);
+		Host.Tap("EndPointBtn");
+		Host.Run(2.7f);
+		Assert.False(Editortarget.ispaused);
+		Host.Tap("ThemesBtn");
+		Assert.True(ThemesList.isOpen);
+		Host.Tap("InventoryBtn");
+		Load("LevelEditor", 3.7f);
+		Host.Tap("InventoryBtn");
+		Assert.True(InventoryList.isOpen);
 	}
 
 	[Fact]
@@ -229,7 +242,7 @@ public class EditorTests : Game
 	[Fact]
 	public void TimeBonus_Is3000WithinTheDistancesTime_Else1000()
 	{
-		foreach (var (distance, seconds, bonus) in new[] { (1, 30, 3000), (1, 45, 1000), (2, 100, 3000), (2, 115, 1000), (3, 230, 3000), (0, 10, 0) })
+		foreach (var (distance, seconds, bonus) in new[] { (1, 30, 3000), (1, 45, 1000), (2, 115, 3000), (2, 175, 1000), (3, 230, 3000), (0, 10, 0) })
 		{
 			PlayerPrefs.SetInt(gameEnum.Earnedcash, 0);
 			Menu.lvldistance = distance;

@@ -69,7 +69,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void TheIntroHandsOverOnItsOwnBackAtTheFirstWaypoint()
+	public void TheIntroHandsOverOnItsOwnAtTheEndOfItsRoute()
 	{
 		Introcam.isskiped = false;
 		Load("LEVEL1", 10.5f);
@@ -159,7 +159,7 @@ public class LevelTests : Game
 		Host.Run(9.5f);
 		Assert.Equal(-3, lift.position.y, 3);
 		Host.Run(0.6f);
-		Assert.Equal(new[] { 0f, 0f, -1.5f }, new[] { part.eulerAngles.z, tilting.eulerAngles.z, lift.position.y });
+		Assert.Equal(new[] { 0f, 10f, 0f, -1.5f }, new[] { part.eulerAngles.z, Host.Get("Trackpart2").transform.eulerAngles.z, tilting.eulerAngles.z, lift.position.y });
 	}
 
 	[Fact]

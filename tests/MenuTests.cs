@@ -61,6 +61,7 @@ public class MenuTests : Game
 	public void Job2_SignInAndOutFromEachEntryPoint()
 	{
 		Menu();
+		Load("MENU_BIKEMASTER");
 		Assert.Equal(0, SignSkin());
 		Tap("SignInBtn");
 		Assert.True(PlayGameServices.isSignedIn());

@@ -78,6 +78,8 @@ public class OldMenuTests : Game
 		Host.Tap("Downloadlvlbtn");
 		Assert.Equal(second, PlayerPrefs.GetString("ulevelss"));
 		Assert.Equal("2|Bridge1,8,-9,0;", PlayerPrefs.GetString(second + "data"));
+		Host.Drag("SliderControlHorizontal", -2000);
+		Assert.Equal(-0.17f, Host.Get("SliderControlHorizontal").transform.position.x, 3);
 		Host.Tap(Object.FindObjectsOfType<prevDonloaded>().Single(t => t.levelName == second).gameObject);
 		Assert.Equal("LEVEL_USERS", Application.loadedLevelName);
 		Assert.Equal(2, Menu.skyboxnumber);

@@ -55,9 +55,11 @@ public class RideTests : Game
 		Assert.Equal(body.transform.position.x, Camera.main.transform.position.x, 1);
 
 		Host.Key(KeyCode.Space);
+		Host.Frame();
 		float vy = body.velocity.y;
 		Host.Key(KeyCode.Space);
 		Assert.True(vy > 1 && body.velocity.y <= vy);
+		Assert.False(CollisionTester2D.rear_collided);
 
 		// Leaning back lifts the front; left alone, the rider leans forward against that tilt.
 		Host.Hold("LeftLean", 0.7f);
@@ -252,11 +254,12 @@ public class RideTests : Game
 	}
 
 	[Fact]
-	public void GateTurnsWhenTheBikeComes()
+	public void GateTurnsAndSlidesWhenTheBikeComes()
 	{
 		Load("Game_Main");
 		BikeAt(25, 1.1f);
 		Assert.Equal(90, Host.Get("Gate").transform.localEulerAngles.x, 1);
+		Assert.Equal(3, Host.Get("Gate").transform.localPosition.x, 1);
 	}
 
 	[Fact]

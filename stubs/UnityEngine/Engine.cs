@@ -336,8 +336,8 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			// OnDisable first, as an unload does, so scripts drop what they subscribed to static events.
-			foreach (Behaviour b in live.ToArray().SelectMany(Behaviours).ToArray()) Disable(b);
+			// OnDisable and OnDestroy first, as quitting does, so scripts drop what they subscribed to static events.
+			foreach (Behaviour b in live.ToArray().SelectMany(Behaviours).ToArray()) TearDown(b);
 			foreach (GameObject go in live.ToArray()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			live.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); errors.Clear();
 			pendingScene = null;

@@ -23,6 +23,7 @@ namespace UnityEngine
 	{
 		public Vector2 position;
 		public Vector2 deltaPosition;
+		public int fingerId;
 	}
 
 	public static class Input
