@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The level editor and the player levels' scene (jobs 23–25) and their rules.</summary>
+/// <summary>The level editor and the player levels' scene and their rules.</summary>
 public class EditorTests : Game
 {
 	static GUITexture GuiOf(string name) { return Host.Get(name).GetComponent<GUITexture>(); }
@@ -42,7 +42,7 @@ public class EditorTests : Game
 	}
 
 	[Fact]
-	public void Job23_EditorPlacesObjectsChangesThemesPansZoomsAndTestRuns()
+	public void EditorPlacesObjectsChangesThemesPansZoomsAndTestRuns()
 	{
 		OpenEditor();
 		MainView view = MainView.mee;
@@ -107,7 +107,7 @@ public class EditorTests : Game
 	}
 
 	[Fact]
-	public void Job24_FinishingTheTestRunPaysAndPublishesTheLevel()
+	public void FinishingTheTestRunPaysAndPublishesTheLevel()
 	{
 		PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
 		OpenEditor();
@@ -144,7 +144,7 @@ public class EditorTests : Game
 	}
 
 	[Fact]
-	public void Job25_APlayerLevelLoadsItsObjectsAndThemeAndRespawnsAtItsSavePoint()
+	public void APlayerLevelLoadsItsObjectsAndThemeAndRespawnsAtItsSavePoint()
 	{
 		PlayerPrefs.SetString("createulevels", "MYLVL");
 		PlayerPrefs.SetString("MYLVLdata", "3|SavePoint,10,-12,0;Ramp1,20,-15.5,0;");

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Built-in levels (LEVEL1…13), the bike test scene and the level pieces (jobs 26–29).</summary>
+/// <summary>Built-in levels (LEVEL1…13), the bike test scene and the level pieces.</summary>
 public class LevelTests : Game
 {
 	// A built-in level with the intro already skipped once.
@@ -23,7 +23,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void Job26_FinishingABuiltInLevelScoresItAndPaysHalfTheTotal()
+	public void FinishingABuiltInLevelScoresItAndPaysHalfTheTotal()
 	{
 		PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
 		Level(1);
@@ -48,7 +48,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void Job27_TheIntroFliesTheWaypointsUntilSkipped()
+	public void TheIntroFliesTheWaypointsUntilSkipped()
 	{
 		Introcam.isskiped = false;
 		Load("LEVEL1");
@@ -89,7 +89,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void Job28_TheBikeTestSceneResetsAndHidesItsTarget()
+	public void TheBikeTestSceneResetsAndHidesItsTarget()
 	{
 		Load("BikeTestingScene");
 		GameObject bike = Host.Get("Bike");
@@ -117,7 +117,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void Job29_PiecesThatMoveOnTheirOwn()
+	public void PiecesThatMoveOnTheirOwn()
 	{
 		Level(1);
 		Vector3 platform = Host.Get("Movingplatform").transform.position;
@@ -142,7 +142,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void Job29_TracksAndTheLiftGoBack10SecondsAfterTheRearWheelLeaves()
+	public void TracksAndTheLiftGoBack10SecondsAfterTheRearWheelLeaves()
 	{
 		Level(1);
 		Transform part = Host.Get("Trackpart1").transform, tilting = Host.Get("Tiltingtrack").transform, lift = Host.Get("Lift").transform;
@@ -163,7 +163,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void Job29_TheBarrelBlastsAndItsBlastsDestroyThemselves()
+	public void TheBarrelBlastsAndItsBlastsDestroyThemselves()
 	{
 		Level(1);
 		Place(Bike, 79, 0);
@@ -174,7 +174,7 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void Job29_TheTestScenePhotosLogAndCamera()
+	public void TheTestScenePhotosLogAndCamera()
 	{
 		Load("BikeTestingScene");
 		Host.Tap("Capture");

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The newer menu scene (MENU_BIKEMASTER): jobs 1–12 and the rules they rest on.</summary>
+/// <summary>The newer menu scene (MENU_BIKEMASTER): what it does and the rules it rests on.</summary>
 public class MenuTests : Game
 {
 	/// <summary>Loads the menu from a known start: signed out, the sign-in prompt already asked, level 1, the given coins.</summary>
@@ -38,7 +38,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job1_MenuOpensWithAdAndOneTimeSignIn()
+	public void MenuOpensWithAdAndOneTimeSignIn()
 	{
 		Menu(asked: false);
 		Assert.Contains(log, l => l.StartsWith("Ad shown: interstitial"));
@@ -58,7 +58,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job2_SignInAndOutFromEachEntryPoint()
+	public void SignInAndOutFromEachEntryPoint()
 	{
 		Menu();
 		Load("MENU_BIKEMASTER");
@@ -80,7 +80,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job3_AchievementsAndLeaderboard()
+	public void AchievementsAndLeaderboard()
 	{
 		Menu();
 		int shown = PlayGameServices.shownAchievements, boards = PlayGameServices.shownLeaderboards.Count;
@@ -98,7 +98,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job4_LevelPageTilesAndChoice()
+	public void LevelPageTilesAndChoice()
 	{
 		Menu(levelsUnlocked: 3);
 		Tap("PlayBtn");
@@ -118,7 +118,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job5_UpgradeShopBuysAndPlays()
+	public void UpgradeShopBuysAndPlays()
 	{
 		Menu(coins: 500, levelsUnlocked: 2);
 		ToUpgrade();
@@ -146,7 +146,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job6_CoinStoreUnpaidThenPaid()
+	public void CoinStoreUnpaidThenPaid()
 	{
 		Menu(coins: 100);
 		Tap("StoreBtn", "Pack1");
@@ -161,7 +161,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job7_RewardVideosForCoinsAndUnlock()
+	public void RewardVideosForCoinsAndUnlock()
 	{
 		Menu();
 		ToUpgrade();
@@ -179,7 +179,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job8_DailyChallenge()
+	public void DailyChallenge()
 	{
 		// A stored time that has passed opens the challenge again.
 		PlayerPrefs.SetString(PlayerPrefManager.dailyCTime, DateTime.Now.AddMinutes(-1).ToString());
@@ -214,7 +214,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job9_RateUsOnListedLevelWhileUnrated()
+	public void RateUsOnListedLevelWhileUnrated()
 	{
 		LevelSelection_BikeMaster.SelectedLevel = 3;
 		Load("MENU_BIKEMASTER");
@@ -229,7 +229,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job10_SettingsOpensAndReturns()
+	public void SettingsOpensAndReturns()
 	{
 		Menu();
 		Tap("SettingsBtn");
@@ -241,7 +241,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job11_ShareMoreGamesLikeRateOpenUrls()
+	public void ShareMoreGamesLikeRateOpenUrls()
 	{
 		Menu();
 		Tap("ShareBtn", "MoreGamesBtn", "LikeBtn", "RateBtn");
@@ -254,7 +254,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void Job12_CoinTextsFollowEveryChange()
+	public void CoinTextsFollowEveryChange()
 	{
 		Menu(coins: 150);
 		Assert.Equal("150", TextOf("MenuCoins"));

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The older splash, shop and player levels panel (jobs 20–22), their rules, and the menu's level pieces.</summary>
+/// <summary>The older splash, shop and player levels panel, their rules, and the menu's level pieces.</summary>
 public class OldMenuTests : Game
 {
 	static string TextureOf(string name) { return Host.Get(name).GetComponent<GUITexture>().texture.name; }
@@ -16,7 +16,7 @@ public class OldMenuTests : Game
 	}
 
 	[Fact]
-	public void Job20_SplashFadesTheTitleInAndOpensTheMenu()
+	public void SplashFadesTheTitleInAndOpensTheMenu()
 	{
 		Load("Premenu");
 		Host.Run(2.1f);
@@ -27,7 +27,7 @@ public class OldMenuTests : Game
 	}
 
 	[Fact]
-	public void Job21_ShopShowsPricesAndBuysOnlyWithEnoughCash()
+	public void ShopShowsPricesAndBuysOnlyWithEnoughCash()
 	{
 		PlayerPrefs.SetInt(gameEnum.Earnedcash, 20000);
 		Load("Menu");
@@ -57,7 +57,7 @@ public class OldMenuTests : Game
 	}
 
 	[Fact]
-	public void Job22_PlayerLevelsPanelListsDownloadsAndShowsOwnLevels()
+	public void PlayerLevelsPanelListsDownloadsAndShowsOwnLevels()
 	{
 		string first = Publish("Hill", "1|Ramp1,5,-3,0;"), second = Publish("Valley", "2|Bridge1,8,-9,0;");
 		PlayerPrefs.SetString("createulevels", "MINE1_" + first);

@@ -4,7 +4,7 @@ using Prime31;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The ride scene Game_Main: jobs 13-19, GameController's score rules, and the level pieces placed in its levels.</summary>
+/// <summary>The ride scene Game_Main, GameController's score rules, and the level pieces placed in its levels.</summary>
 public class RideTests : Game
 {
 	public RideTests()
@@ -35,7 +35,7 @@ public class RideTests : Game
 	}
 
 	[Fact]
-	public void Job13_ForwardMovesTheBikeAndTheInputsActOnIt()
+	public void ForwardMovesTheBikeAndTheInputsActOnIt()
 	{
 		Help.helpshown = false;
 		BikeUpgrade.current_bike = 2;
@@ -73,7 +73,7 @@ public class RideTests : Game
 	}
 
 	[Fact]
-	public void Job14_CoinsRiddenThroughAreCounted()
+	public void CoinsRiddenThroughAreCounted()
 	{
 		Load("Game_Main");
 		Host.Hold("ForwardInput", 3);
@@ -82,7 +82,7 @@ public class RideTests : Game
 	}
 
 	[Fact]
-	public void Job15_FinishShowsTheSummaryAndPaysOut()
+	public void FinishShowsTheSummaryAndPaysOut()
 	{
 		Load("Game_Main");
 		Host.Hold("ForwardInput", 3);
@@ -108,7 +108,7 @@ public class RideTests : Game
 	}
 
 	[Fact]
-	public void Job16_CrashFailsOnceAfterTwoSeconds()
+	public void CrashFailsOnceAfterTwoSeconds()
 	{
 		Load("Game_Main");
 		Host.Run(1);
@@ -131,7 +131,7 @@ public class RideTests : Game
 	}
 
 	[Fact]
-	public void Job17_PauseStopsTheClock()
+	public void PauseStopsTheClock()
 	{
 		Load("Game_Main");
 		Host.Run(1);
@@ -153,7 +153,7 @@ public class RideTests : Game
 	}
 
 	[Fact]
-	public void Job18_BackKeyAsksBeforeLeaving()
+	public void BackKeyAsksBeforeLeaving()
 	{
 		Load("Game_Main");
 		Host.Key(KeyCode.Escape);
@@ -169,7 +169,7 @@ public class RideTests : Game
 	}
 
 	[Fact]
-	public void Job19_PageAdsFollowTheirDelays()
+	public void PageAdsFollowTheirDelays()
 	{
 		int Ads() { return log.Count(line => line.StartsWith("Ad shown")); }
 		Load("Game_Main");
