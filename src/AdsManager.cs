@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class AdsManager : MonoBehaviour
 {
-	int LevelCount;
+	int lastAdLevel;
 	public static AdsManager mee;
     void Awake()
     {
@@ -25,7 +25,7 @@ public class AdsManager : MonoBehaviour
 	{
         if (Application.platform == RuntimePlatform.Android)
         {
-            LevelCount = CurrentLevel;
+            lastAdLevel = CurrentLevel;
             if (gameConfigs.mee) {
                 gameConfigs.mee.runActions(gameConfigs.MENU_page, CurrentLevel);
             }
@@ -37,7 +37,7 @@ public class AdsManager : MonoBehaviour
 	{
         if (Application.platform == RuntimePlatform.Android)
         {
-            LevelCount = CurrentLevel;
+            lastAdLevel = CurrentLevel;
             if (gameConfigs.mee) {
                 gameConfigs.mee.runActions(gameConfigs.INGAME_page, CurrentLevel);
             }
@@ -48,7 +48,7 @@ public class AdsManager : MonoBehaviour
 	{
         if (Application.platform == RuntimePlatform.Android)
         {
-            LevelCount = CurrentLevel;
+            lastAdLevel = CurrentLevel;
             Invoke("LC_WITH_DELAY", gameConfigs.LcAdDelay + 0.3f);
         }
     }
@@ -57,7 +57,7 @@ public class AdsManager : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            LevelCount = CurrentLevel;
+            lastAdLevel = CurrentLevel;
             Invoke("LF_WITH_DELAY", gameConfigs.LfAdDelay + 0.3f);
         }
 	}
@@ -65,14 +65,14 @@ public class AdsManager : MonoBehaviour
 	public void LC_WITH_DELAY()
 	{
         if (gameConfigs.mee) {
-            gameConfigs.mee.runActions(gameConfigs.LEVELCOMPLETE_page, LevelCount);
+            gameConfigs.mee.runActions(gameConfigs.LEVELCOMPLETE_page, lastAdLevel);
         }
 	}
 
 	public void LF_WITH_DELAY()
 	{
         if (gameConfigs.mee) {
-            gameConfigs.mee.runActions(gameConfigs.LEVELFAIL_page, LevelCount);
+            gameConfigs.mee.runActions(gameConfigs.LEVELFAIL_page, lastAdLevel);
         }
     }
 

@@ -40,7 +40,7 @@ public class AllMenuController_BikeMaster : MonoBehaviour
 		{
 			delayy=3f;
 			pagePops [startwithPage].SetActive (true);
-			pagePops [startwithPage].GetComponent<Menu_BikeMaster> ().Open (3f);
+			pagePops [startwithPage].GetComponent<Menu_BikeMaster> ().Open (delayy);
 		} 
 		 else if (startwithPage == 1)
 		{

@@ -58,8 +58,8 @@ public class BtnAct_AdsRelated : MonoBehaviour
     public void Call_FBWithOutId() {
 	}
 
-    public void Call_RewardVideo(int Count) {
-        GoogleMobileAdsDemoScript.myScript.SelectedRewardVideoType = Count;
+    public void Call_RewardVideo(int videoType) {
+        GoogleMobileAdsDemoScript.myScript.SelectedRewardVideoType = videoType;
         GoogleMobileAdsDemoScript.myScript.ShowRewardBasedVideo();
     }
 }

@@ -27,18 +27,18 @@ public class CreateLevelButtons_BM : MonoBehaviour
 	{
 		// Creates total - 1 tiles labelled 2 to total, each i * spaceBetween further along x.
 		for (int i = 1; i < total; i++) {
-			GameObject _obj1 = Instantiate (tile) as GameObject;
-			_obj1.transform.SetParent (this.transform);
-			Vector3 pos = _obj1.transform.position;
+			GameObject newTile = Instantiate (tile);
+			newTile.transform.SetParent (this.transform);
+			Vector3 pos = newTile.transform.position;
 			pos.x = pos.x + (i * spaceBetween);
-			_obj1.transform.localPosition = pos;
-			_obj1.GetComponent<LevelSObject> ().lvlNumber.text = string.Empty + (i + 1);
+			newTile.transform.localPosition = pos;
+			newTile.GetComponent<LevelSObject> ().lvlNumber.text = string.Empty + (i + 1);
 		}
 		sliderScriptRef.isReady=true;
 		// Level 3 with spacing 5 puts the slider at x = -15.
 		currentLevelDistance = -spaceBetween * LevelSelection_BikeMaster.SelectedLevel;
-		Vector3 pos1 = sliderScriptRef.Slider.transform.position;
-		pos1.x = currentLevelDistance;
-		sliderScriptRef.Slider.transform.position = pos1;
+		Vector3 sliderPos = sliderScriptRef.Slider.transform.position;
+		sliderPos.x = currentLevelDistance;
+		sliderScriptRef.Slider.transform.position = sliderPos;
 	}
 }

@@ -19,7 +19,7 @@ public class DailyChallangePage_BM : MonoBehaviour
 	public Image lvlImage;
 
 	int dailyChalLevel;
-	float val = 1000;
+	float slideDistance = 1000;
 
 	/// <summary>
 	/// Entry tweens replay on every enable; Stop first keeps repeated opens from stacking tweens.
@@ -29,15 +29,15 @@ public class DailyChallangePage_BM : MonoBehaviour
 		foreach (GameObject g in objectsType1) {
 			iTween.Stop (g);
 			// Slides in from 1000 units above the resting position.
-			iTween.MoveFrom (g, iTween.Hash ("y", g.transform.position.y + val, "time", 1.5f, "delay", 0f));
+			iTween.MoveFrom (g, iTween.Hash ("y", g.transform.position.y + slideDistance, "time", 1.5f, "delay", 0f));
 
 		}
-		float dt=0.5f;
+		float scaleDelay=0.5f;
 
 
 		foreach (GameObject g in objectsType2) {
 			iTween.Stop (g);
-			iTween.ScaleFrom (g, iTween.Hash ("Scale", Vector3.zero,"time",1.0f,"delay",dt));
+			iTween.ScaleFrom (g, iTween.Hash ("Scale", Vector3.zero,"time",1.0f,"delay",scaleDelay));
 		}
 
 		foreach (GameObject g in objectsType3) {

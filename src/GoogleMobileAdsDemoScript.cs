@@ -130,14 +130,14 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         {
             if (UpgradeController_BM._instance != null)
             {
-                string val = UpgradeController_BM._instance.WatchVideoSuccess();
-                if (val == "0")
+                string videosLeft = UpgradeController_BM._instance.WatchVideoSuccess();
+                if (videosLeft == "0")
                 {
                     gameConfigs.mee.jarToast("Congratulations Bike is Unlocked..!\nPlay with more Bikes..!");
                 }
                 else
                 {
-                    gameConfigs.mee.jarToast("Watch " + val + " more video's to Unlock the Bike");
+                    gameConfigs.mee.jarToast("Watch " + videosLeft + " more video's to Unlock the Bike");
                 }
             }
         }

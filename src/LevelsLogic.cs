@@ -57,7 +57,7 @@ public class LevelButtonsCreator_BM : MonoBehaviour {
             // i is zero-based, so when UnlockedLvls is 3 the tiles for levels 1 to 3 are open.
             if (i < UnlockedLvls)
             {
-                GameObject levelbuttons = (GameObject)Instantiate(tile);
+                GameObject levelbuttons = Instantiate(tile);
                 levelbuttons.transform.SetParent(transform);
                 // Each copy takes the template's world position as its local position, shifted
                 // right by i*spaceBetween.
@@ -71,7 +71,7 @@ public class LevelButtonsCreator_BM : MonoBehaviour {
             }
             else
             {
-                GameObject levelbuttons = (GameObject)Instantiate(tile);
+                GameObject levelbuttons = Instantiate(tile);
                 levelbuttons.transform.SetParent(transform);
                 Vector3 _pos = levelbuttons.transform.position;
                 _pos.x += i * spaceBetween;

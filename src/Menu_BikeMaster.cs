@@ -157,7 +157,7 @@ public class Menu_BikeMaster : MonoBehaviour
         AdsManager.mee.ShowLeaderBoard();
     }
 
-    void changeSignInSkin(string obj = "")
+    void changeSignInSkin(string playerId = "")
     {
         if (PlayGameServices.isSignedIn())
         {

@@ -42,8 +42,8 @@ public class UpgradeController_BM : MonoBehaviour
 	/// <summary>
 	/// Names are indexed by item number minus one; item 1 shows the first name.
 	/// </summary>
-	string[] names1 = new string[] {"Blizz Ride","Lightning Bolter","Tornado" ,"Blazebird","Thunderstorm","Hazelslash"	,"Blazebird", "Tornado" ,"Lightning Bolter","Blizz Ride"};
-	string[] names2 = new string[] {"SpeedRay Pack","Crimson Pack","Fire Pack" ,"Dynamo Pack","Alpha Pack","Riders Pack"	,"Millennia Pack","Esteem Pack", "Trophy Pack" ,"Ultimate Pack"};
+	string[] bikeNames = new string[] {"Blizz Ride","Lightning Bolter","Tornado" ,"Blazebird","Thunderstorm","Hazelslash"	,"Blazebird", "Tornado" ,"Lightning Bolter","Blizz Ride"};
+	string[] packNames = new string[] {"SpeedRay Pack","Crimson Pack","Fire Pack" ,"Dynamo Pack","Alpha Pack","Riders Pack"	,"Millennia Pack","Esteem Pack", "Trophy Pack" ,"Ultimate Pack"};
  
 	/// <summary>
 	/// Item 1 in every category costs 0 and is always treated as unlocked by the shop.
@@ -159,7 +159,7 @@ public class UpgradeController_BM : MonoBehaviour
 			if (i == (current_bikeMenu - 1)) 
 			{
 				bikes [i].SetActive (true);
-				GameObject bike = bikes[(current_bikeMenu - 1)] as  GameObject;
+				GameObject bike = bikes[(current_bikeMenu - 1)];
 				iTween.PunchScale(bike , iTween.Hash("x" , 1.2 , "y" , 1.2, "time" , 0.5 , "islocal" ,true)); 
 			}
 			else
@@ -369,15 +369,15 @@ public class UpgradeController_BM : MonoBehaviour
 	/// </summary>
 	public bool isItemLocked()
 	{
-		bool val =true;
+		bool locked =true;
 
 		if (currentItemSelectedIndex == 0 || currentItemSelectedIndex==1)
 		{
-			val=false;
+			locked=false;
 		}
 		 else if (itemsLocksStatus [currentItemSelectedIndex - 1] == 0) 
 		{
-			val=false;
+			locked=false;
 		}
 		else
 		{
@@ -388,7 +388,7 @@ public class UpgradeController_BM : MonoBehaviour
 			}
 			else
 			{
-				val = true;
+				locked = true;
 				Debug.Log(" No sufficientCoins show Store");
 				UpgradePage_BikeMaster.instance.Close();
 				storePageRef.camefrom="upgrade";
@@ -396,7 +396,7 @@ public class UpgradeController_BM : MonoBehaviour
 			}
 		}
 
-		return val;
+		return locked;
 	}
 
 	private void showBuyAlert()
@@ -438,28 +438,28 @@ public class UpgradeController_BM : MonoBehaviour
 
 	string getCurrentCategoryKey()
 	{
-		string bikes = string.Empty;
+		string key = string.Empty;
 		if(currentCategoryIndex == 0	)
 		{  
-			bikes = PlayerPrefManager.bikesUnlocked;
+			key = PlayerPrefManager.bikesUnlocked;
 		}else
 		if(currentCategoryIndex == 1)
 		{  
-			bikes = PlayerPrefManager.shirtsUnlocked;
+			key = PlayerPrefManager.shirtsUnlocked;
 		}else
 		if(currentCategoryIndex == 2)
 		{  
-			bikes = PlayerPrefManager.helmetsUnlocked;
+			key = PlayerPrefManager.helmetsUnlocked;
 		}else
 		if(currentCategoryIndex == 3)
 		{  
-			bikes = PlayerPrefManager.pantsUnlocked;
+			key = PlayerPrefManager.pantsUnlocked;
 		}else
 		if(currentCategoryIndex == 4)
 		{  
-			bikes = PlayerPrefManager.totalPacksUnlocked;
+			key = PlayerPrefManager.totalPacksUnlocked;
 		}
-		return bikes;
+		return key;
 	}
 
 	/// <summary>
@@ -474,10 +474,10 @@ public class UpgradeController_BM : MonoBehaviour
 	
 		if (type == 1) {
 			
-			_NameTxt.text = names1 [numm-1];
+			_NameTxt.text = bikeNames [numm-1];
 		
 		} else {
-			_NameTxt.text = names2 [numm-1];
+			_NameTxt.text = packNames [numm-1];
 		}
 	}
 		
