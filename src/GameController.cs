@@ -39,7 +39,7 @@ public class GameController : MonoBehaviour
 	};
 	public static int starsCollected = 0;
 	public static Vector3 savepoint = Vector3.one;
-	float[] zpos = {
+	float[] xOffsets = {
 		 3, 1.5f, 0f,3,1.5f,0
 	};
 	public static bool isLevelfailed_kk = false;
@@ -123,7 +123,7 @@ public class GameController : MonoBehaviour
 		// summary reads it.
 		TotalScore = PlayerPrefManager.getIntVal (PlayerPrefManager.totalScore, 0);
 		TotalScore += LvlScore;
-		TotalScore += ((int)coinscore_kk);
+		TotalScore += coinscore_kk;
 		
 		StoreManager.AddCoins (coinscore_kk);
 		PlayerPrefManager.setIntVal (PlayerPrefManager.totalScore, TotalScore);
@@ -224,13 +224,13 @@ public class GameController : MonoBehaviour
 	IEnumerator showLevelCompAnim ()
 	{
 		
-		GameObject eff = (GameObject)Instantiate (GameEffectsControler.instance.particleSystems [0]);
-		eff.transform.position = lcEffectsPos - new Vector3(zpos[0],-3,0);
+		GameObject eff = Instantiate (GameEffectsControler.instance.particleSystems [0]);
+		eff.transform.position = lcEffectsPos - new Vector3(xOffsets[0],-3,0);
 		// Three end effects spawn half a second apart, shifted left by 3, 1.5 and 0 units from the
-		// finish position. Only the first three zpos entries are used.
+		// finish position. Only the first three xOffsets entries are used.
 		for (int i = 0; i < 3; i++) {
-			eff = (GameObject)Instantiate (GameEffectsControler.instance.EndParticleEffects [i]);
-			eff.transform.position = lcEffectsPos - new Vector3(zpos[i],0,0);
+			eff = Instantiate (GameEffectsControler.instance.EndParticleEffects [i]);
+			eff.transform.position = lcEffectsPos - new Vector3(xOffsets[i],0,0);
 			yield return new WaitForSeconds (.5f);
 		}
 		yield return new WaitForSeconds (.5f);

@@ -11,7 +11,7 @@ public class LevelComplte_BikeMaster : MonoBehaviour
 	public GameObject[] objectsType6;
 	public GameObject dailyChallangeObject;
 	public Text textToShow;
-	float val=200;
+	float slideDistance=200;
 
 
 	string[] BadgeNames={"Good Job!","Exciting Drive!","You did it!"};
@@ -20,7 +20,7 @@ public class LevelComplte_BikeMaster : MonoBehaviour
 		float delay=0.5f;
 		foreach(GameObject obj in objectsType1)
 		{
-			iTween.MoveFrom(obj,iTween.Hash("y",obj.transform.position.y+val,"time",0.5f,"delay",0.5f));
+			iTween.MoveFrom(obj,iTween.Hash("y",obj.transform.position.y+slideDistance,"time",0.5f,"delay",0.5f));
 		}
 
 		foreach(GameObject obj in objectsType2)
@@ -44,7 +44,7 @@ public class LevelComplte_BikeMaster : MonoBehaviour
 
 		foreach(GameObject obj in objectsType5)
 		{
-			iTween.MoveFrom( obj,iTween.Hash("x",obj.transform.position.x-val,"time",0.5f,"delay",0));
+			iTween.MoveFrom( obj,iTween.Hash("x",obj.transform.position.x-slideDistance,"time",0.5f,"delay",0));
 		}
 		foreach(GameObject obj in objectsType6)
 		{

@@ -6,7 +6,7 @@ public class LevelFail_BikeMaster : MonoBehaviour {
 	public GameObject[] objectsType1;
 	public GameObject[] objectsType2;
 	public Text textToShow;
-	float val=100;
+	float slideDistance=100;
 
 	string[] failText={"Try  again now!","You Failed!","Track Crash!","Bike Busted!"};
 	void OnEnable(){
@@ -14,7 +14,7 @@ public class LevelFail_BikeMaster : MonoBehaviour {
 		Time.timeScale=1;
 		foreach(GameObject obj in objectsType1)
 		{
-			iTween.MoveFrom(obj,iTween.Hash("x",obj.transform.position.x-val,"time",0.5f,"delay",0f));
+			iTween.MoveFrom(obj,iTween.Hash("x",obj.transform.position.x-slideDistance,"time",0.5f,"delay",0f));
 		}
 		float delay=0.5f;
 		foreach(GameObject obj in objectsType2)

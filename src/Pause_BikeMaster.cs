@@ -4,7 +4,7 @@ public class Pause_BikeMaster : MonoBehaviour {
 
 	public GameObject[] objectsType1, objectsType2;
 
-	float val = 100f;
+	float slideDistance = 100f;
 
 	void OnEnable()
 	{
@@ -13,7 +13,7 @@ public class Pause_BikeMaster : MonoBehaviour {
 		{
 			// "ignoretimescale" is needed because timeScale was just set to zero; otherwise these
 			// tweens would never advance.
-			iTween.MoveFrom(currentObject,iTween.Hash ("x", currentObject.transform.position.x - val,"time", 0.5f, "delay",0f,"ignoretimescale", true));
+			iTween.MoveFrom(currentObject,iTween.Hash ("x", currentObject.transform.position.x - slideDistance,"time", 0.5f, "delay",0f,"ignoretimescale", true));
 		}
 		foreach(GameObject currentObject in objectsType2)
 		{

@@ -58,11 +58,11 @@ public class RBike : MonoBehaviour
     private float offset;
 
     /// <summary>
-    /// Joystick x range in world units; maxRight is the lower bound, so the clamp keeps x between
+    /// Joystick x range in world units: the clamp keeps x between
     /// -7 and -5.
     /// </summary>
-    private float maxRight=-7;
-    private float maxLeft=-5;
+    private float minX=-7;
+    private float maxX=-5;
     private Vector3 objPos= Vector3.zero;
     // The finger that pressed the joystick and where it is now.
     private int joyFinger;
@@ -72,7 +72,7 @@ public class RBike : MonoBehaviour
     // Use this for initialization
     void Start () 
 	{
-		GameObject go = (GameObject) Instantiate(Resources.Load("UICamera(Controls)")) as GameObject;
+		GameObject go = (GameObject) Instantiate(Resources.Load("UICamera(Controls)"));
 		UICamera = go.GetComponent<Camera> ();
 		LeanJoyStick = GameObject.Find ("LeanJoyStick");
 		obj=this;
@@ -132,8 +132,7 @@ public class RBike : MonoBehaviour
         // Freezes the 2D body and hands motion to the 3D rigidbody; level fail is reported two
         // seconds later.
         GetComponent<Rigidbody2D>().isKinematic = true;
-        Rigidbody2D body = GetComponent<Rigidbody2D>();
-        body.velocity = new Vector2(0, 0);
+        GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
 
         bike3d_col.GetComponent<Rigidbody>().isKinematic = false;
         frontwheel.isKinematic = backwheel.isKinematic = true;
@@ -316,28 +315,28 @@ public class RBike : MonoBehaviour
 
 
 
-        RaycastHit2D hit1;
-        RaycastHit2D hit2;
+        RaycastHit2D frontHit;
+        RaycastHit2D backHit;
 
         // Probes start one wheel radius plus 0.01 below each wheel centre along the bike's down
         // axis and reach that far again.
         Vector2 fwheel = frontwheel.transform.position - transform.up * (wheelradius + 0.01f);
         Vector2 bwheel = backwheel.transform.position - transform.up * (wheelradius + 0.01f);
 
-        hit1 = Physics2D.Raycast(fwheel, -transform.up, wheelradius + 0.01f);
+        frontHit = Physics2D.Raycast(fwheel, -transform.up, wheelradius + 0.01f);
 
-        hit2 = Physics2D.Raycast(bwheel, -transform.up, wheelradius + 0.01f);
+        backHit = Physics2D.Raycast(bwheel, -transform.up, wheelradius + 0.01f);
 
         BikeDirection = frontwheel.position - backwheel.position;
         BikeDirection.Normalize();
 
         // Drive force only applies while the back wheel touches ground.
-        if (hit2.collider != null)
+        if (backHit.collider != null)
         {
             body.AddForce(_vertical * BikeDirection * movingforce);
         }
 
-        if (jumpPressed && jump == 0 && hit2.collider!=null)
+        if (jumpPressed && jump == 0 && backHit.collider!=null)
         {
 			Debug.Log ("jumpstart");
             jump = 1;
@@ -355,11 +354,11 @@ public class RBike : MonoBehaviour
             body.angularVelocity = angvel;
 
         // Coasting on the ground loses 2% speed each physics step.
-        if (hit2.collider && _vertical == 0 && !ended)
+        if (backHit.collider && _vertical == 0 && !ended)
             body.velocity = body.velocity * .98f;
 
         // In the air, throttle spins the back wheel instead of pushing the body.
-        if (hit2.collider == null)
+        if (backHit.collider == null)
             backwheel.AddTorque(-100f * _vertical);
 
         FSuspension.transform.position = frontwheel.transform.position;
@@ -367,12 +366,12 @@ public class RBike : MonoBehaviour
         
         Vector3 distance = backwheel.transform.position - BWheelRod.transform.position;
 
-        Vector3 renderNormal = BWheelRod.transform.eulerAngles;
+        Vector3 rodAngles = BWheelRod.transform.eulerAngles;
         // Points the rod from its pivot towards the back wheel; for a wheel 1 left and 1 below,
         // atan2 gives -135 degrees.
         float rot = Mathf.Atan2(distance.y, distance.x);
-        renderNormal.z = (rot * Mathf.Rad2Deg);
-        BWheelRod.transform.eulerAngles = renderNormal;
+        rodAngles.z = (rot * Mathf.Rad2Deg);
+        BWheelRod.transform.eulerAngles = rodAngles;
 
         if (ended) {
 
@@ -418,11 +417,11 @@ public class RBike : MonoBehaviour
             LeanJoyStick.transform.position = new Vector3(offset + LeanJoyStick.transform.position.x, LeanJoyStick.transform.position.y, LeanJoyStick.transform.position.z);
             objPos=LeanJoyStick.transform.position;
             // Clamp bounds are given low-then-high, -7 then -5.
-            objPos.x= Mathf.Clamp(LeanJoyStick.transform.position.x, maxRight, maxLeft);
+            objPos.x= Mathf.Clamp(LeanJoyStick.transform.position.x, minX, maxX);
 			LeanJoyStick.transform.position =objPos;
             if (!onPress)
             {
-                if(LeanJoyStick.transform.position.x>=maxRight || LeanJoyStick.transform.position.x<=maxLeft)
+                if(LeanJoyStick.transform.position.x>=minX || LeanJoyStick.transform.position.x<=maxX)
                 {
                     // Glides back towards x = -6, the centre of the allowed range.
                     LeanJoyStick.transform.position = Vector3.Lerp(LeanJoyStick.transform.position, new Vector3(-6, LeanJoyStick.transform.position.y, LeanJoyStick.transform.position.z), 10 * Time.deltaTime);

@@ -56,11 +56,10 @@ public class ScoreIngame : MonoBehaviour {
 		iTween.PunchScale(coinscore.gameObject,iTween.Hash("x",1.1,"y",1.1,"time",0.3,"islocal",true));
 	}
 
-	string timeconverting(int tottim)
+	string timeconverting(int totalSeconds)
 	{
-		int sec=Math.Abs(tottim%60);
-		int min= Math.Abs(tottim/60);
-		string timestr= string.Format("{0:00}:{1:00}",min,sec);
-		return timestr;
+		int sec=Math.Abs(totalSeconds%60);
+		int min= Math.Abs(totalSeconds/60);
+		return string.Format("{0:00}:{1:00}",min,sec);
 	}
 }
