@@ -65,15 +65,15 @@ public class Menu : MonoBehaviour {
 		countpack = 1;
 		countpaint=1;
 		camview = 1;
-		Cost =(GUIText) GameObject.Find ("Cost").GetComponent<GUIText> ();
-		Earnedcash = (GUIText)GameObject.Find ("Earnedcash").GetComponent<GUIText> ();
+		Cost =GameObject.Find ("Cost").GetComponent<GUIText> ();
+		Earnedcash = GameObject.Find ("Earnedcash").GetComponent<GUIText> ();
 		// Text scales with screen width; on a 1920-px-wide screen this gives a size of 64.
 		Earnedcash.fontSize = Screen.width / 30;
 		Cost.fontSize = Screen.width / 30;
 		Cost.text = "";
 		Earnedcash.text = ((PlayerPrefs.GetInt (gameEnum.Earnedcash)).ToString ());
-		Buy = (GUITexture) GameObject.Find ("Buy").GetComponent<GUITexture> ();
-		Buy.GetComponent<GUITexture> ().texture = (Texture)Resources.Load("Available") as Texture2D;
+		Buy = GameObject.Find ("Buy").GetComponent<GUITexture> ();
+		Buy.GetComponent<GUITexture> ().texture = Resources.Load("Available") as Texture2D;
 		// The defaults must be written before Checklocks, which indexes the unlock strings by
 		// position.
 		Checkgameenums ();
@@ -93,7 +93,7 @@ public class Menu : MonoBehaviour {
 		// Level tiles are Level1 to Level13; each has to exist, or GameObject.Find returns null
 		// and the lookup throws.
 		for (int i=1; i<14; i++) {
-			if (((GameObject.Find ("Level"+(i)).GetComponent<GUITexture>()) as GUITexture).GetScreenRect ().Contains (pos)) {
+			if (GameObject.Find ("Level"+(i)).GetComponent<GUITexture>().GetScreenRect ().Contains (pos)) {
 				print ("this is level btn"+i);
 				Menu_Vallavex.levelSelectionDown();
 				Menu_Vallavex.upgradePageUp();
@@ -107,7 +107,7 @@ public class Menu : MonoBehaviour {
 		}
 		for(int i=0;i<9;i++){
 
-			if (((GameObject.Find ("Bike"+(i+1)).GetComponent<GUITexture>()) as GUITexture).GetScreenRect ().Contains (pos)) {
+			if (GameObject.Find ("Bike"+(i+1)).GetComponent<GUITexture>().GetScreenRect ().Contains (pos)) {
 				Upgradename = "Bike";
 				ispurchased = false;
 				string check =PlayerPrefs.GetString(gameEnum.Bikesunlocked);
@@ -116,7 +116,7 @@ public class Menu : MonoBehaviour {
 				var checkchar = check[i];
 				bikenumber = i + 1;
 				biketexturechange.isbikeclicked= true;
-				GameObject.Find ("Bikedetails").GetComponent<GUITexture>().texture = (Texture)Resources.Load("Bikes/Bike"+(i+1)+"details") as Texture2D;
+				GameObject.Find ("Bikedetails").GetComponent<GUITexture>().texture = Resources.Load("Bikes/Bike"+(i+1)+"details") as Texture2D;
 				GameObject particle =(GameObject) Instantiate(Resources.Load("HelixHealing") as GameObject,GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation);
 				Destroy(particle,2f);
 				iTween.MoveTo(GameObject.Find("BikeBody"),iTween.Hash("y",-1.16f,"time",0.5f,"delay",0f,"easeType","easeInExpo"));
@@ -126,17 +126,17 @@ public class Menu : MonoBehaviour {
 				if(checkchar=='1'){
 					countbike = i + 1;
 					Cost.text ="";
-					Buy.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Available") as Texture2D;
+					Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
 				}
 				else{
 					// Remembers which locked item is shown, so the Buy button knows what to
 					// purchase.
 					checkstatusnumber = i + 1;
 					Cost.text= bikecost[i+1].ToString();
-					Buy.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Buy") as Texture2D;
+					Buy.GetComponent<GUITexture>().texture = Resources.Load("Buy") as Texture2D;
 				}
 			}
-			if (((GameObject.Find ("Helmet"+(i+1)).GetComponent<GUITexture>()) as GUITexture).GetScreenRect ().Contains (pos)) {
+			if (GameObject.Find ("Helmet"+(i+1)).GetComponent<GUITexture>().GetScreenRect ().Contains (pos)) {
 				helmetcount = i + 1;
 				GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewhelmettexture();
 				Upgradename = "Helmet";
@@ -148,16 +148,16 @@ public class Menu : MonoBehaviour {
 				if(checkchar=='1'){
 					counthelmet = i + 1;
 					Cost.text ="";
-					Buy.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Available") as Texture2D;
+					Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
 				}
 				else{
 
 					checkstatusnumber = i + 1;
 					Cost.text= helmetcost[i+1].ToString();
-				Buy.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Buy") as Texture2D;
+				Buy.GetComponent<GUITexture>().texture = Resources.Load("Buy") as Texture2D;
 				}
 			}
-			if (((GameObject.Find ("Jacket"+(i+1)).GetComponent<GUITexture>()) as GUITexture).GetScreenRect ().Contains (pos)) {
+			if (GameObject.Find ("Jacket"+(i+1)).GetComponent<GUITexture>().GetScreenRect ().Contains (pos)) {
 				Upgradename="Jersey";
 				ispurchased = false;
 				string check =PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
@@ -168,15 +168,15 @@ public class Menu : MonoBehaviour {
 				if(checkchar=='1'){
 					countjersey = i + 1;
 					Cost.text ="";
-					Buy.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Available") as Texture2D;
+					Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
 				}
 				else{
 					checkstatusnumber = i + 1;
 					Cost.text= jacketcost[i+1].ToString();
-					Buy.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Buy") as Texture2D;
+					Buy.GetComponent<GUITexture>().texture = Resources.Load("Buy") as Texture2D;
 				}
 			}
-			if (((GameObject.Find ("Pack"+(i+1)).GetComponent<GUITexture>()) as GUITexture).GetScreenRect ().Contains (pos)) {
+			if (GameObject.Find ("Pack"+(i+1)).GetComponent<GUITexture>().GetScreenRect ().Contains (pos)) {
 				print(""+PlayerPrefs.GetString(gameEnum.Packsunlocked));
 				Upgradename="Pack";
 				ispurchased = false;
@@ -196,15 +196,15 @@ public class Menu : MonoBehaviour {
 					countpack = i + 1;
 					countbike =countpack;
 					Cost.text ="";
-					Buy.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Available") as Texture2D;
+					Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
 				}
 				else{
 					checkstatusnumber = i + 1;
 					Cost.text= packcost[i+1].ToString();
-					Buy.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Buy") as Texture2D;
+					Buy.GetComponent<GUITexture>().texture = Resources.Load("Buy") as Texture2D;
 				}
 			}
-			if (((GameObject.Find ("Paint"+(i+1)).GetComponent<GUITexture>()) as GUITexture).GetScreenRect ().Contains (pos)) {
+			if (GameObject.Find ("Paint"+(i+1)).GetComponent<GUITexture>().GetScreenRect ().Contains (pos)) {
 				// Paint tiles stand for trousers, and the upgrade name has to match the "Trouser"
 				// branch in Checkstatus.
 				Upgradename="Trouser";
@@ -216,17 +216,17 @@ public class Menu : MonoBehaviour {
 				if(checkchar=='1'){
 					countpaint = i + 1;
 					Cost.text ="";
-					Buy.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Available") as Texture2D;
+					Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
 				}
 				else{
 					checkstatusnumber = i + 1;
 					Cost.text= trousercost[i+1].ToString();
-					Buy.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Buy") as Texture2D;
+					Buy.GetComponent<GUITexture>().texture = Resources.Load("Buy") as Texture2D;
 				}
 			}
 			// Buy counts only while its texture is named "BUY", which is the loaded "Buy" asset
 			// for a locked item; "Available" disables it.
-			if (((GameObject.Find ("Buy").GetComponent<GUITexture>()) as GUITexture).GetScreenRect ().Contains (pos) && checkstatusnumber>1 && ispurchased==false &&  ((GameObject.Find ("Buy").GetComponent<GUITexture>()) as GUITexture).texture.name =="BUY") {
+			if (GameObject.Find ("Buy").GetComponent<GUITexture>().GetScreenRect ().Contains (pos) && checkstatusnumber>1 && ispurchased==false &&  GameObject.Find ("Buy").GetComponent<GUITexture>().texture.name =="BUY") {
 				// After a failed purchase the cost label reads "NO CASH", so the cost from the
 				// last parse is reused instead of parsing the label.
 				if(Cost.text!="NO CASH"){
@@ -316,7 +316,7 @@ public class Menu : MonoBehaviour {
 			}
 
 			Cost.text ="";
-			Buy.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Available") as Texture2D;
+			Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
 			Checklocks();
 			// Clearing this keeps the Buy button blocked until another locked item is chosen.
 			checkstatusnumber = 0;

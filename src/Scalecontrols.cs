@@ -7,9 +7,9 @@ public class Scalecontrols : MonoBehaviour
 		{
 
 				foreach (Transform child in GameObject.Find("Controls").transform) {
-					float zval = child.GetComponent<GUITexture>().pixelInset.width;
-					float yval = child.GetComponent<GUITexture>().pixelInset.height;
-					Guitexscale.buttoncalculations(zval, yval,1280,720);
+					float insetWidth = child.GetComponent<GUITexture>().pixelInset.width;
+					float insetHeight = child.GetComponent<GUITexture>().pixelInset.height;
+					Guitexscale.buttoncalculations(insetWidth, insetHeight,1280,720);
 					child.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
 				}
 		}

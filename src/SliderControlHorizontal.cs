@@ -97,9 +97,9 @@ public class SliderControlHorizontal : MonoBehaviour {
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			float temp7 = Input.mousePosition.y/Screen.height;
+			float pressY = Input.mousePosition.y/Screen.height;
 			// Drags only start when the press is between 10% and 60% of screen height.
-			if(temp7>0.1f && temp7<0.6f)
+			if(pressY>0.1f && pressY<0.6f)
 			{
 				mousedown = true;
 				inix = Input.mousePosition.x;				
@@ -128,7 +128,7 @@ public class SliderControlHorizontal : MonoBehaviour {
 				levelsDownloaded=true;
 			for (int i=0;i<totalButtons;i++)
 			{
-				iconArray[i] = (GameObject)Instantiate(refObj);
+				iconArray[i] = Instantiate(refObj);
 				
 				iconArray[i].transform.position = new Vector3(i*0.17f,0.15f,0.1f);
 				

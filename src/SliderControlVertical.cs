@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 
 /// <summary>
 /// Vertical swipe list of level tiles. With rows of 1 it builds numbered tiles, otherwise tiles
-/// from the online user level list starting at index NUM.
+/// from the online user level list starting at index startIndex.
 /// </summary>
 public class SliderControlVertical : MonoBehaviour {
 	
@@ -66,11 +66,11 @@ public class SliderControlVertical : MonoBehaviour {
 		}
 	}
 	
-	public void createTiles(int num){
+	public void createTiles(int firstIndex){
 		// Order matters: the page resets after 0.1 s, old tiles are destroyed now, and new ones
-		// appear after 0.5 s, so Create sees NUM already set.
+		// appear after 0.5 s, so Create sees startIndex already set.
 		Invoke("posDelay",0.1f);
-			NUM = num;
+			startIndex = firstIndex;
 			clearTiles();
 			Invoke("Create",0.5f);
 		
@@ -81,7 +81,7 @@ public class SliderControlVertical : MonoBehaviour {
 			// Practice mode makes totalButtons - 1 tiles, labelled 1 upward.
 			for (int i=0;i<totalButtons-1 ;i++)
 			{
-				iconArray[i] = (GameObject)Instantiate(refObj);
+				iconArray[i] = Instantiate(refObj);
 				
 				iconArray[i].transform.position = new Vector3(0.3f ,2f+ i*yDeff,0.1f);
 				
@@ -95,7 +95,7 @@ public class SliderControlVertical : MonoBehaviour {
 			{	
 				// Stops at the end of the online list. If fewer than five tiles were made, the no
 				// data message is shown.
-				if(MironoJsonListParser.AllUserLevelsList.Count<=NUM+i){
+				if(MironoJsonListParser.AllUserLevelsList.Count<=startIndex+i){
 					print("mirono stopping loop and returned..");
 					if (i<5){
 						dataErrorText.text = "Data not available"; //If the user does not have internet connection in his browser					
@@ -103,7 +103,7 @@ public class SliderControlVertical : MonoBehaviour {
 					break;
 					
 				}
-				iconArray[i] = (GameObject)Instantiate(refObj);
+				iconArray[i] = Instantiate(refObj);
 				// With rows of 2, every second tile sits in the right column at the y of the
 				// previous tile, making pairs.
 				if((i+1)%rows==0){ // so many tiles on verticle line
@@ -115,10 +115,10 @@ public class SliderControlVertical : MonoBehaviour {
 				}
 				
 				iconArray[i].transform.parent = sliderpage.transform;
-				iconArray[i].name = ("Button"+(i+NUM));
-				iconArray[i].GetComponent<Tile>().srNoTxt.text =  (i+NUM).ToString();
+				iconArray[i].name = ("Button"+(i+startIndex));
+				iconArray[i].GetComponent<Tile>().srNoTxt.text =  (i+startIndex).ToString();
 				
-				iconArray[i].SendMessage("TimeMsg",MironoJsonListParser.AllUserLevelsList[i+NUM]);
+				iconArray[i].SendMessage("TimeMsg",MironoJsonListParser.AllUserLevelsList[i+startIndex]);
 				
 				dataErrorText.text = string.Empty;
 			}
@@ -139,7 +139,7 @@ public class SliderControlVertical : MonoBehaviour {
 		}
 	}
 	
-	int NUM;
+	int startIndex;
 	public float minXLimit;
 	private void posDelay(){
 		transform.position = new Vector3(0,minXLimit,10) ;
@@ -199,12 +199,12 @@ public class SliderControlVertical : MonoBehaviour {
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			float temp7 = Input.mousePosition.x/Screen.width;
+			float pressX = Input.mousePosition.x/Screen.width;
 			// Both press fractions divide by Screen.width, so the vertical band changes with the
 			// screen's aspect ratio.
-			float temp8 = Input.mousePosition.y/Screen.width;
-			if(temp7>0.09f && temp7<0.89f )
-			if(temp8 < 0.43 && temp8 > 0.1)
+			float pressY = Input.mousePosition.y/Screen.width;
+			if(pressX>0.09f && pressX<0.89f )
+			if(pressY < 0.43 && pressY > 0.1)
 			{
 				mousedown = true;
 				inix = Input.mousePosition.y;				

@@ -93,8 +93,8 @@ public class SlidercreatelvlControlHorizontal : MonoBehaviour {
 		
 		if(Input.GetMouseButtonDown(0))
 		{
-			float temp7 = Input.mousePosition.y/Screen.height;
-			if(temp7>0.1f && temp7<0.6f)
+			float pressY = Input.mousePosition.y/Screen.height;
+			if(pressY>0.1f && pressY<0.6f)
 			{
 				mousedown = true;
 				inix = Input.mousePosition.x;	
@@ -133,7 +133,7 @@ public class SlidercreatelvlControlHorizontal : MonoBehaviour {
 				levelsCreated=true;
 			for (int i=0;i<totalButtons;i++)
 			{
-				iconArray[i] = (GameObject) Instantiate(refObj);
+				iconArray[i] = Instantiate(refObj);
 				
 				iconArray[i].transform.position = new Vector3(i*0.17f-0.15f ,0.568f,0.1f);
 				

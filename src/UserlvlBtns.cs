@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class UserlvlBtns : MonoBehaviour {
-	private bool _boolean = false;
+	private bool tabsLocked = false;
 	/// <summary>
 	/// Each tab starts a block of 100 levels: tab 1 at level 1, tab 2 at 101, up to tab 10 at 901.
 	/// </summary>
@@ -60,81 +60,81 @@ public class UserlvlBtns : MonoBehaviour {
 			
 			}
 			// Only the first matching tab runs, and nothing runs during the lockout.
-			if (GameObject.Find("downTab1").GetComponent<GUITexture>().HitTest(Input.mousePosition) && !_boolean) {
+			if (GameObject.Find("downTab1").GetComponent<GUITexture>().HitTest(Input.mousePosition) && !tabsLocked) {
 				print("creatNext Buttons");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[0]);
 		
-			} else if (GameObject.Find("downTab2").GetComponent<GUITexture>().HitTest(Input.mousePosition)  && !_boolean) {
+			} else if (GameObject.Find("downTab2").GetComponent<GUITexture>().HitTest(Input.mousePosition)  && !tabsLocked) {
 				print("creatNext Buttons in 2");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[1]);
 	
-			} else if (GameObject.Find("downTab3").GetComponent<GUITexture>().HitTest(Input.mousePosition)  && !_boolean) {
+			} else if (GameObject.Find("downTab3").GetComponent<GUITexture>().HitTest(Input.mousePosition)  && !tabsLocked) {
 				print("creatNext Buttons in 3");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[2]);
 				
 				
-			} else if (GameObject.Find("downTab4").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !_boolean) {
+			} else if (GameObject.Find("downTab4").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !tabsLocked) {
 				print("creatNext Buttons in 4");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[3]);
 				
 				
-			} else if (GameObject.Find("downTab5").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !_boolean) {
+			} else if (GameObject.Find("downTab5").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !tabsLocked) {
 				print("creatNext Buttons in 5");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[4]);
 				
 				
-			} else if (GameObject.Find("downTab6").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !_boolean) {
+			} else if (GameObject.Find("downTab6").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !tabsLocked) {
 				print("creatNext Buttons in 6");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[5]);
 				
 				
-			} else if (GameObject.Find("downTab7").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !_boolean) {
+			} else if (GameObject.Find("downTab7").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !tabsLocked) {
 				print("creatNext Buttons in 7");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[6]);
 				
 				
-			} else if (GameObject.Find("downTab8").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !_boolean) {
+			} else if (GameObject.Find("downTab8").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !tabsLocked) {
 				print("creatNext Buttons in 8");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[7]);
 				
 				
-			} else if (GameObject.Find("downTab9").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !_boolean) {
+			} else if (GameObject.Find("downTab9").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !tabsLocked) {
 				print("creatNext Buttons in 9");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[8]);
 				
 				
-			} else if (GameObject.Find("downTab10").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !_boolean) {
+			} else if (GameObject.Find("downTab10").GetComponent<GUITexture>().HitTest(Input.mousePosition)   && !tabsLocked) {
 				print("creatNext Buttons in 10");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[9]);
 				
 				
-			} else if (GameObject.Find("popupDown").GetComponent<GUITexture>().HitTest(Input.mousePosition) && !_boolean) {
+			} else if (GameObject.Find("popupDown").GetComponent<GUITexture>().HitTest(Input.mousePosition) && !tabsLocked) {
 				
 				
-			} else if (GameObject.Find("popupTop").GetComponent<GUITexture>().HitTest(Input.mousePosition) && !_boolean ) {
+			} else if (GameObject.Find("popupTop").GetComponent<GUITexture>().HitTest(Input.mousePosition) && !tabsLocked ) {
 				
 				
-			} else if (GameObject.Find("popupBgBottom").GetComponent<GUITexture>().HitTest(Input.mousePosition) && !_boolean) {
+			} else if (GameObject.Find("popupBgBottom").GetComponent<GUITexture>().HitTest(Input.mousePosition) && !tabsLocked) {
 				
 				
 			}
 			// Set after every press, even one that hits no button.
-			_boolean = true;
+			tabsLocked = true;
 			Invoke("_booleanFalse",2);
 		}
 	}
 	void _booleanFalse ()
 	{
-		_boolean = false;
+		tabsLocked = false;
 	}	
 }
