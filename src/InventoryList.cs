@@ -47,7 +47,7 @@ public class InventoryList : MonoBehaviour
         // one entry set before Start.
         for (int i = 0; i < objectNames.Length-1; i++)
         {
-            Image copy = (Image)Instantiate(gob);
+            Image copy = Instantiate(gob);
             copy.transform.SetParent(gob.transform.parent);
             copy.name = gob.name + i;
             copy.transform.localScale = Vector3.one;
@@ -204,9 +204,9 @@ public class InventoryList : MonoBehaviour
     /// </summary>
     public void ShowObjectHintText()
     {
-        bool b = ObjectHintText.activeSelf;
-        b = !b;
-        ObjectHintText.SetActive(b);
+        bool visible = ObjectHintText.activeSelf;
+        visible = !visible;
+        ObjectHintText.SetActive(visible);
     }
 
     void HideObjectHintText()

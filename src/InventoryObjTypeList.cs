@@ -44,7 +44,7 @@ public class InventoryObjTypeList : MonoBehaviour
         mee = this;
         for (int i = 0; i < total-1; i++)
         {
-            Image copy = (Image)Instantiate(gob);
+            Image copy = Instantiate(gob);
             copy.transform.parent = gob.transform.parent;
             copy.name = gob.name + i;
             copy.transform.localScale = Vector3.one;

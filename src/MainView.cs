@@ -67,9 +67,9 @@ public class MainView : MonoBehaviour {
 		foreach (Transform playandresetbuttons in GameObject.Find("Playarecontrols").transform) {
 			// Each button's current inset width and height feed the scale calculation against a
 			// 1280x720 reference layout.
-			float usableheight = playandresetbuttons.GetComponent<GUITexture>().pixelInset.width;
-			float thirdheight = playandresetbuttons.GetComponent<GUITexture>().pixelInset.height;
-			Guitexscale.buttoncalculations(usableheight,thirdheight,1280,720);
+			float insetWidth = playandresetbuttons.GetComponent<GUITexture>().pixelInset.width;
+			float insetHeight = playandresetbuttons.GetComponent<GUITexture>().pixelInset.height;
+			Guitexscale.buttoncalculations(insetWidth,insetHeight,1280,720);
 			playandresetbuttons.GetComponent<GUITexture>().pixelInset = new Rect(0,0,Screen.width / Guitexscale.ydashval,Screen.width / Guitexscale.zval);
 		}
 		
@@ -461,26 +461,26 @@ public class MainView : MonoBehaviour {
 	
 	public void checkLevels()
 	{
-		var storedti = PlayerPrefs.GetString("lastlevel");
-		char[] tis = {'_'};
-		var pagetis = storedti.Split(tis);
-		if(pagetis.Length>0)
+		var storedLevels = PlayerPrefs.GetString("lastlevel");
+		char[] separators = {'_'};
+		var levelNames = storedLevels.Split(separators);
+		if(levelNames.Length>0)
 		{
 			// Fields are filled from the end of the string: for "a_b_c", lv1 = c, lv2 = b, lv3 = a
 			// and lv4 stays empty.
-			lv1 = pagetis[pagetis.Length-1];
+			lv1 = levelNames[levelNames.Length-1];
 		}
-		if(pagetis.Length>1)
+		if(levelNames.Length>1)
 		{
-			lv2 = pagetis[pagetis.Length-2];			
+			lv2 = levelNames[levelNames.Length-2];			
 		}
-		if(pagetis.Length>2)
+		if(levelNames.Length>2)
 		{
-			lv3 = pagetis[pagetis.Length-3];			
+			lv3 = levelNames[levelNames.Length-3];			
 		}
-		if(pagetis.Length>3)
+		if(levelNames.Length>3)
 		{
-			lv4 = pagetis[pagetis.Length-4];		
+			lv4 = levelNames[levelNames.Length-4];		
 		}
 	}
 }

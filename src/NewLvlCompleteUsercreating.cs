@@ -216,7 +216,7 @@ public class NewLvlCompleteUsercreating : MonoBehaviour {
 		}
 		if (GameObject.Find ("twittera_lvl") != null) {
 			if (GameObject.Find ("twittera_lvl").GetComponent<GUITexture> ().GetScreenRect ().Contains (pos)) {
-				var path = "My Level code: "+publishtext.text+" Can you Play my created level in stuntman 3D -New Stunt Game http://goo.gl/KvCuLD";
+				var shareMessage = "My Level code: "+publishtext.text+" Can you Play my created level in stuntman 3D -New Stunt Game http://goo.gl/KvCuLD";
 			}
 		}
 		// Toggling is driven by the current texture name, so the select and deselect textures must

@@ -100,9 +100,9 @@ public class RTCameraController : MonoBehaviour
 				if (initx < Screen.width * 0.1f || InventoryList.isOpen || ThemesList.isOpen ) 
 					return;
 				
-				float CurrentPos_X = Camera.main.transform.position.x  - xdiff * moveOffset;
+				float nextPosX = Camera.main.transform.position.x  - xdiff * moveOffset;
 				
-				if(CurrentPos_X > XLimit)
+				if(nextPosX > XLimit)
 				{
 					Camera.main.transform.position -= new Vector3(xdiff * moveOffset, 0.0f, 0.0f);
 					// Tutorial step 3 advances on the first pan past the limit check; the popup
@@ -122,9 +122,9 @@ public class RTCameraController : MonoBehaviour
 					Camera.main.transform.position = new Vector3(XLimit, Camera.main.transform.position.y, Camera.main.transform.position.z);
 				}
 				
-				float CurrentPos_Y = Camera.main.transform.position.y - ydiff * moveOffset;
+				float nextPosY = Camera.main.transform.position.y - ydiff * moveOffset;
 				
-				if( CurrentPos_Y > YLimit )
+				if( nextPosY > YLimit )
 				{
 					Camera.main.transform.position  -= new Vector3(0.0f, ydiff * moveOffset, 0.0f);
 				}
