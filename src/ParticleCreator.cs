@@ -28,9 +28,9 @@ public class Particlecreator : MonoBehaviour
     IEnumerator waitforblast()
     {
         yield return new WaitForSeconds(Timet);
-        foreach (Transform t in transform)
+        foreach (Transform child in transform)
         {
-            GameObject particle = (GameObject)Instantiate(effect, t.transform.position, t.transform.rotation);
+            GameObject particle = (GameObject)Instantiate(effect, child.transform.position, child.transform.rotation);
             Destroy(particle, Destroytime);
         }
     }

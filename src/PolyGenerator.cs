@@ -28,22 +28,21 @@ public class PolyGenerator : MonoBehaviour {
 	void GeneratePoints()
 	{
 		points.Clear();
-		Vector3 s = start.position;
+		Vector3 rayOrigin = start.position;
 
 		Vector3 dir = end.position - start.position;
-		Vector3 defdir = dir;
 		dir.Normalize();
 		// Casts 150 downward rays spaced 0.5 units along start-to-end, so the trace reaches 75
 		// units whatever the distance between the points; rays that hit nothing add no point.
 		for(int i=0;i<150;i++)
 		{
-			Ray r = new Ray(s, -Vector3.up);
+			Ray r = new Ray(rayOrigin, -Vector3.up);
 			if(Physics.Raycast(r, out info)){
 				points.Add(info.point);
 			}
 
 			// The fixed 0.5 step is used here, not precesion.
-			s+= dir * 0.5f;
+			rayOrigin+= dir * 0.5f;
 		}
 		for(int i=0;i<points.Count;i++)
 		{

@@ -138,8 +138,7 @@ public class SmoothFollowCs : MonoBehaviour
 	/// Start leaves cam null.
 	/// </summary>
 	public void SetfieldofView(float toview){
-		float temp = cam.fieldOfView;
-			iTween.ValueTo(gameObject,iTween.Hash("from",temp,
+			iTween.ValueTo(gameObject,iTween.Hash("from",cam.fieldOfView,
 			                                          "to",toview,
 			                                          "time",0.5,
 			                                          "onupdate","animateFieldOfView",

@@ -3,14 +3,14 @@ using UnityEngine;
 public class camControlKran : MonoBehaviour {
 	Vector3 dragOrigin;
  	public float dragSpeed = 2;
-	GUILayer gl;
+	GUILayer guiLayer;
 	Touch touch ;
 	public static bool canMoveCam;
 	bool cantMove;
 	// Use this for initialization
 	void Start () {
 		// Throws if there is no main camera.
-		gl = Camera.main.GetComponent<GUILayer>();
+		guiLayer = Camera.main.GetComponent<GUILayer>();
 		}
 
 	void Update () {

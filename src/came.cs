@@ -13,9 +13,9 @@ public class came : MonoBehaviour {
 	}
 
 	 /// <summary>
-	 /// Only logs; the parameter hides the hero field.
+	 /// Only logs.
 	 /// </summary>
-	 void OnTriggerEnter (Collider hero)
+	 void OnTriggerEnter (Collider other)
 	{
 		print("arj");
 	}
