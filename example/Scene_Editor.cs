@@ -36,22 +36,22 @@ public static partial class Scenes
 		GameObject setup = Obj("NewlevelCompletesetup");
 		NewLvlCompleteUsercreating c = Add<NewLvlCompleteUsercreating>(setup);
 		c.GuiSkinStyle = new GUISkin(); c.GuiSkinStyle2 = new GUISkin(); c.GuiSkinStyle3 = new GUISkin();
-		GUITexture G(string name, float x, float y, float w = 120, float h = 60, string texture = null)
+		GUITexture HiddenGui(string name, float x, float y, float w = 120, float h = 60, string texture = null)
 		{
 			GUITexture g = Gui(name, setup.transform, x, y, w, h, texture);
 			g.enabled = false;
 			return g;
 		}
-		c.Board = G("Board", 0.3f, 0.45f, 500, 250);
-		c.terms1 = G("terms1a_lvl", 0.1f, 0.3f, 100, 50);
-		c.selctCheck = G("selectcheck", 0.02f, 0.3f, 50, 50, "select");
-		c.reply = G("Replaya_lvl", 0.3f, 0.1f);
-		c.publish = G("Fba_lvl", 0.45f, 0.1f);
-		c.share = G("Sharea_lvl", 0.6f, 0.1f);
-		c.watchvideo = G("watchvideoa_lvl", 0.1f, 0.1f);
-		c.home = G("craeteNewa_lvl", 0.8f, 0.1f);
-		c.Next = G("Nexta_lvl", 1.2f, 0.59f);
-		c.publishLoading = G("publishloading", 0.45f, 0.2f, 60, 60);
+		c.Board = HiddenGui("Board", 0.3f, 0.45f, 500, 250);
+		c.terms1 = HiddenGui("terms1a_lvl", 0.1f, 0.3f, 100, 50);
+		c.selctCheck = HiddenGui("selectcheck", 0.02f, 0.3f, 50, 50, "select");
+		c.reply = HiddenGui("Replaya_lvl", 0.3f, 0.1f);
+		c.publish = HiddenGui("Fba_lvl", 0.45f, 0.1f);
+		c.share = HiddenGui("Sharea_lvl", 0.6f, 0.1f);
+		c.watchvideo = HiddenGui("watchvideoa_lvl", 0.1f, 0.1f);
+		c.home = HiddenGui("craeteNewa_lvl", 0.8f, 0.1f);
+		c.Next = HiddenGui("Nexta_lvl", 1.2f, 0.59f);
+		c.publishLoading = HiddenGui("publishloading", 0.45f, 0.2f, 60, 60);
 		c.enabled = false;
 		Txt("lvlcode", Obj("Canvas_lvlcode").transform);
 		Gui("publishsuccses", null, 0.35f, 0.6f, 300, 100).enabled = false;

@@ -10,7 +10,7 @@ public static partial class Scenes
 	{
 		// Kept across loads when the menu came first; these copies then destroy themselves.
 		KeptObjects();
-		GameObject ads = Obj("AdsManager", null, 0, 0, 0, typeof(AdsManager), typeof(GoogleMobileAdsDemoScript));
+		Obj("AdsManager", null, 0, 0, 0, typeof(AdsManager), typeof(GoogleMobileAdsDemoScript));
 
 		Camera cam = Cam("Main Camera", null, 0, 2, -10, "MainCamera");
 		Add<SmoothFollowCs>(cam.gameObject, f => { f.bluecloudmat = Mat("BlueClouds"); f.sunsetmat = Mat("Sunset"); });

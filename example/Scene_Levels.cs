@@ -128,10 +128,10 @@ public static partial class Scenes
 
 		// Photos: the scene's buttons start a capture and show the first photo.
 		GameObject canvas = Obj("Canvas", null, 0, 0, 0, typeof(RectTransform));
-		capture camera = Add<capture>(canvas);
+		capture photoCapture = Add<capture>(canvas);
 		showphotos photos = Add<showphotos>(canvas);
 		photos.Image[0] = Img("Photo1", canvas.transform);
-		Btn("Capture", canvas.transform, () => camera.StartCoroutine(camera.Capturedata1()));
+		Btn("Capture", canvas.transform, () => photoCapture.StartCoroutine(photoCapture.Capturedata1()));
 		Btn("Showphoto", canvas.transform, photos.ShowImage);
 
 		Obj("Reporter", null, 0, 0, 0, typeof(Reporter), typeof(ReporterGUI));

@@ -27,10 +27,9 @@ public static partial class Scenes
 	{
 		var methods = typeof(Scenes).GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 		foreach (MethodInfo m in methods.Where(m => m.GetCustomAttribute<AssetsAttribute>() != null)) m.Invoke(null, null);
-		foreach (MethodInfo m in methods.Where(m => m.GetCustomAttribute<SceneAttribute>() != null))
+		foreach (MethodInfo build in methods.Where(m => m.GetCustomAttribute<SceneAttribute>() != null))
 		{
-			MethodInfo build = m;
-			foreach (string name in m.GetCustomAttribute<SceneAttribute>().Names)
+			foreach (string name in build.GetCustomAttribute<SceneAttribute>().Names)
 				Host.RegisterScene(name, build.GetParameters().Length == 0 ? (Action)(() => build.Invoke(null, null)) : () => build.Invoke(null, new object[] { name }));
 		}
 	}
